@@ -1,0 +1,6 @@
+namespace ProjectTaskTree.Common
+{
+    class ucTwoCombo : ucTwoComboBase
+    {
+    }
+}
