@@ -1,7 +1,7 @@
 using AK.WinForms.Messages;
 using System;
 using System.Windows.Forms;
-using static ucTaskManager;
+using static ProjectTaskTree.ucTaskManager;
 
 namespace ProjectTaskTree.Extensions
 {

@@ -1,4 +1,4 @@
-using static ucToolStripHolder;
+using static ProjectTaskTree.ucToolStripHolder;
 
 namespace ProjectTaskTree.Extensions
 {

@@ -6,6 +6,7 @@ using ProjectTaskTree.Properties;
 using AK.Utility;
 using Microsoft.Win32;
 using AK.WinForms.Utility;
+using ControlUtils = AK.WinForms.Utility.ControlUtils;
 using System.IO;
 
 namespace ProjectTaskTree

@@ -1,7 +1,7 @@
-using NORNERIO.WinForms.Messages;
-using NORNERIO.WinForms.Utility.ControlUtils;
-using NORNERIO.Utility.PropertyNameExtensions;
-using NORNERIO.WinForms.Utility;
+using AK.WinForms.Messages;
+using AK.WinForms.Utility.ControlUtils;
+using AK.Utility.PropertyNameExtensions;
+using AK.WinForms.Utility;
 using ProjectTaskTree.Common;
 using ProjectTaskTree.Common.Log;
 using ProjectTaskTree.Extensions;
@@ -291,7 +291,7 @@ namespace ProjectTaskTree
 		private void IniProjectSource()
 		{
 			selGrid.ReInitSource(_projectSource,
-				NORNERIO.WinForms.Utility.Sort.StringSortType.Russian,
+				AK.WinForms.Utility.Sort.StringSortType.Russian,
 				Settings.Default.ProjectSortColumn,
 				(ListSortDirection)Settings.Default.ProjectSortDirection);
 			

@@ -344,7 +344,7 @@ namespace ProjectTaskTree
 
       foreach (ProjectTask task in prjTaskEnum)
       {
-        foreach (Tuple<ProjectTask, int> tt in TreeHelper.Traverse<ProjectTask>(task, t => t.SubTasks.Reverse()))
+        foreach (Tuple<ProjectTask, int> tt in TreeHelper.Traverse<ProjectTask>(task, t => TreeHelper.Reverse(t.SubTasks), 0))
         {
           ucToolStripHolder.Mode mode = tt.Item1.SubTasks.Count > 0 ?
                                         ucToolStripHolder.Mode.SubTask : ucToolStripHolder.Mode.Task;

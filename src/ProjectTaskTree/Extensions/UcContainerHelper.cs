@@ -64,7 +64,7 @@ namespace ProjectTaskTree.Extensions
                 ProjectTask task = (ProjectTask)toolStripHolderTask.Tag;
                 if (task != null)
                 {
-                    task.DateUpdated = dt.ToString();
+                    task.DU = dt.ToString();
                 }
             }
         }

@@ -82,4 +82,47 @@ namespace ProjectTaskTree.Filters
             return textFilterPredicate;
         }
     }
+
+    class ToDoFilterTaskStatesPredicateProvider : SimpleTextFilterTaskStatesPredicateProvider
+    {
+        private ucTaskManager.ToDoFilter _toDoFilter;
+        private TimeFilterDTO _timeFilterDTO;
+
+        public ToDoFilterTaskStatesPredicateProvider(ucTaskManager.ToDoFilter toDoFilter, bool nametFilterApplied, string nametFilterText, TimeFilterDTO timeFilterDTO)
+            : base(nametFilterApplied, nametFilterText)
+        {
+            _toDoFilter = toDoFilter;
+            _timeFilterDTO = timeFilterDTO;
+        }
+
+        public override IEnumerable<Expression<Func<ProjectTask, bool>>> GetFilterPredicates()
+        {
+            var filterPredicates = base.GetFilterPredicates().ToList();
+
+            switch (_toDoFilter)
+            {
+                case ucTaskManager.ToDoFilter.InPro:
+                    filterPredicates.Add(ct => ct.TrueWhenChildConditionsAtLeastOne(t => t.SubTasks, st => st.State == TaskState.Done));
+                    break;
+                case ucTaskManager.ToDoFilter.AtLeastOneSubTaskToDo:
+                    filterPredicates.Add(ct => ct.TrueWhenChildConditionsAtLeastOne(t => t.SubTasks, st => st.State != TaskState.Done));
+                    break;
+                case ucTaskManager.ToDoFilter.NotDoneAtAll:
+                    filterPredicates.Add(ct => ct.TrueWhenChildConditionsNotAtAll(t => t.SubTasks, st => st.State != TaskState.Done));
+                    break;
+            }
+
+            if (_timeFilterDTO.TimeFilterApplied)
+            {
+                int notLess = _timeFilterDTO.NotLessMinutes;
+                int notMore = _timeFilterDTO.NotMoreMinutes;
+                if (notLess > 0)
+                    filterPredicates.Add(ct => ct.GetMinutes() >= notLess);
+                if (notMore > 0)
+                    filterPredicates.Add(ct => ct.GetMinutes() <= notMore);
+            }
+
+            return filterPredicates;
+        }
+    }
 }

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using AK.Utility;
 using ProjectTaskTree.Common;
+using ProjectTaskTree.Controlholders;
 using ProjectTaskTree.Extensions;
 using ProjectTaskTree.Model;
 using ProjectTaskTree.Properties;

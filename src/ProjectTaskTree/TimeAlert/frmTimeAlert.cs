@@ -36,7 +36,7 @@ namespace ProjectTaskTree
         }
 
         public frmTimeAlert( TimeUnitsBase hoursMins, TimesConverter timeConv, ITimePartProvider timePartProvider, ProjectView project )
-            : this(hoursMins.LittleUnit, hoursMins.TimeType, timeConv, timePartProvider, project )
+            : this(hoursMins.GetMinutes().GetInt32(), hoursMins.TimeType, timeConv, timePartProvider, project )
         {
         }
 

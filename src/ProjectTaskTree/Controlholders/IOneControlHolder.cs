@@ -1,0 +1,9 @@
+namespace ProjectTaskTree.Controlholders
+{
+	/// <summary>
+	/// Строка, которую держит ucContainer
+	/// </summary>
+	public interface IOneControlHolder
+	{
+	}
+}

@@ -1,0 +1,12 @@
+namespace ProjectTaskTree.Model
+{
+    public enum TaskState
+    {
+        NotSet,
+        ToDo,
+        Maybe,
+        DonePartially,
+        Done,
+        Archive
+    }
+}
