@@ -85,7 +85,7 @@ namespace ProjectTaskTree
       this.tpToDo.Size = new System.Drawing.Size(583, 245);
       this.tpToDo.TabIndex = 0;
       this.tpToDo.Tag = "1";
-      this.tpToDo.Text = "Теущие";
+      this.tpToDo.Text = "Текущие";
       this.tpToDo.UseVisualStyleBackColor = true;
       // 
       // tabPage2

@@ -132,6 +132,20 @@ namespace AK.WinForms.Utility.UserControls
             }
         }
 
+        /// <summary>
+        /// Сама обёртка фокус не держит: он сразу уходит в таблицу, и переход в таблицу не считается потерей фокуса
+        /// </summary>
+        protected override void OnGotFocus( EventArgs e )
+        {
+            DataGrid.Focus();
+        }
+
+        protected override void OnLostFocus( EventArgs e )
+        {
+            if ( !ContainsFocus )
+                base.OnLostFocus( e );
+        }
+
         public T GetCurrentObject()
         {
             return DataGrid.CurrentRow == null ? null : DataGrid.CurrentRow.DataBoundItem as T;

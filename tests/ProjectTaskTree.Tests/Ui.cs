@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using AK.Utility;
+using ProjectTaskTree.Properties;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ProjectTaskTree.Tests
+{
+	/// <summary>
+	/// Runs every test on one STA thread with the message loop pumped by hand,
+	/// each in its own empty settings folder; answers the dialogs a test expects.
+	/// </summary>
+	static class Ui
+	{
+		private static readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
+		private static Exception _uiError;
+
+		static Ui()
+		{
+			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+			Application.ThreadException += (s, e) => { _uiError = _uiError ?? e.Exception; };
+			AppDomain.CurrentDomain.UnhandledException += (s, e) => File.WriteAllText(Path.Combine(Path.GetTempPath(), "ptt-tests-crash.txt"), e.ExceptionObject.ToString());
+			var thread = new Thread(() => { foreach (var action in _queue.GetConsumingEnumerable()) action(); });
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		public static void Run(Action test)
+		{
+			ExceptionDispatchInfo error = null;
+			using (var done = new ManualResetEventSlim())
+			{
+				_queue.Add(() =>
+				{
+					try
+					{
+						Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ptt-tests", Guid.NewGuid().ToString("N")));
+						Settings.Default.Reset();
+						_uiError = null;
+						test();
+						if (_uiError != null)
+							throw new Exception("Ошибка в обработчике окна", _uiError);
+					}
+					catch (Exception ex)
+					{
+						error = ExceptionDispatchInfo.Capture(ex);
+					}
+					finally
+					{
+						foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+							form.Dispose();
+						done.Set();
+					}
+				});
+				done.Wait();
+			}
+			if (error != null)
+				error.Throw();
+		}
+
+		public static frmMain StartMain()
+		{
+			var main = new frmMain() { Text = AssemblyHelper.AssemblyProduct };
+			main.Show();
+			Pump();
+			return main;
+		}
+
+		public static void Pump(int milliseconds = 200)
+		{
+			var until = DateTime.Now.AddMilliseconds(milliseconds);
+			do
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			while (DateTime.Now < until);
+		}
+
+		public static void WaitUntil(Func<bool> condition, int milliseconds = 5000)
+		{
+			var until = DateTime.Now.AddMilliseconds(milliseconds);
+			while (!condition())
+			{
+				if (DateTime.Now > until)
+					throw new TimeoutException("Не дождались условия");
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>
+		/// When a form of type T opens (a modal dialog), runs act on it once.
+		/// </summary>
+		public static void OnDialog<T>(Action<T> act) where T : Form
+		{
+			OnForm(form => form is T, form => act((T)form));
+		}
+
+		/// <summary>
+		/// Answers the next message box, adding its text to texts.
+		/// </summary>
+		public static void OnMessageBox(DialogResult answer, List<string> texts = null)
+		{
+			OnForm(form => form.GetType().Name == "MessageBoxForm", form =>
+			{
+				if (texts != null)
+					texts.Add(Field<string>(form, "msgbox_text"));
+				form.DialogResult = answer;
+			});
+		}
+
+		private static void OnForm(Func<Form, bool> match, Action<Form> act)
+		{
+			var timer = new System.Windows.Forms.Timer() { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+				if (form == null)
+					return;
+				timer.Stop();
+				timer.Dispose();
+				act(form);
+			};
+			timer.Start();
+		}
+
+		public static T Field<T>(object owner, string name)
+		{
+			for (var type = owner.GetType(); type != null; type = type.BaseType)
+			{
+				var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (field != null)
+					return (T)field.GetValue(owner);
+			}
+			throw new MissingFieldException(owner.GetType().Name, name);
+		}
+
+		public static object Call(object owner, string method, params object[] args)
+		{
+			return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+		}
+	}
+}
