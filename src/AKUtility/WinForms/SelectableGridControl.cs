@@ -78,6 +78,16 @@ namespace AK.WinForms.Utility.UserControls
 
         public void IniSource( List<T> source, StringSortType stringSortType )
         {
+            var bindingList = DataGrid.DataSource as SortableBindingList<T>;
+            if ( source == Source && bindingList != null && stringSortType == _stringSortType )
+            {
+                // тот же список: обновляем строки, столбцы и их настройка остаются
+                InIniSource = true;
+                bindingList.ResetBindings();
+                InIniSource = false;
+                UpdateSelectedInfo();
+                return;
+            }
             _stringSortType = stringSortType;
             IniSource( source, new SortableBindingList<T>( source, stringSortType ) );
         }
@@ -126,7 +136,6 @@ namespace AK.WinForms.Utility.UserControls
                 if ( row.DataBoundItem == obj )
                 {
                     DataGrid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First( c => c.Visible );
-                    row.Selected = true;
                     return;
                 }
             }

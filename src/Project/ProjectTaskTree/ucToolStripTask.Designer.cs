@@ -92,11 +92,11 @@ namespace ProjectTaskTree
             this.Name = "ucToolStripTask";
             this.Size = new System.Drawing.Size(279, 25);
             this.Load += new System.EventHandler(this.ucToolStripTask_Load);
-            this.Resize += new System.EventHandler(this.ucToolStripTask_Resize);
             this.pnAll.ResumeLayout(false);
             this.pnFill.ResumeLayout(false);
             this.pnFill.PerformLayout();
             this.ResumeLayout(false);
+            this.Resize += new System.EventHandler(this.ucToolStripTask_Resize);
 
         }
 
