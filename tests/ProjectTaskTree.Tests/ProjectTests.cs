@@ -24,6 +24,15 @@ namespace ProjectTaskTree.Tests
 			Ui.Pump();
 		}
 
+		internal static void SelectProject(frmMain main, string name)
+		{
+			var grid = Ui.Field<SelGridProjectView>(main, "selGrid").DataGrid;
+			var row = grid.Rows.Cast<DataGridViewRow>().First(r => ((ProjectView)r.DataBoundItem).Name == name);
+			grid.CurrentCell = row.Cells["Name"];
+			row.Selected = true;
+			Ui.WaitUntil(() => Tasks.Rows(main).Count > 0 && Ui.Field<Project>(main, "_curProject").Id == ((ProjectView)row.DataBoundItem).Id);
+		}
+
 		internal static List<string> ProjectNames(frmMain main)
 		{
 			return Ui.Field<SelGridProjectView>(main, "selGrid").DataGrid.Rows.Cast<DataGridViewRow>()
