@@ -26,6 +26,8 @@ namespace ProjectTaskTree.Tests
 
 		static Ui()
 		{
+			// settings (user.config) and data of the program under test go to temporary folders only
+			Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "ptt-tests", "data"));
 			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
 			Application.ThreadException += (s, e) => { _uiError = _uiError ?? e.Exception; };
 			AppDomain.CurrentDomain.UnhandledException += (s, e) => File.WriteAllText(Path.Combine(Path.GetTempPath(), "ptt-tests-crash.txt"), e.ExceptionObject.ToString());
