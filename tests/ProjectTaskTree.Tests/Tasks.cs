@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ProjectTaskTree.Model;
@@ -36,9 +38,11 @@ namespace ProjectTaskTree.Tests
 
 		public static ucToolStripHolder AddTask(frmMain main, string text)
 		{
-			// the last row "Добавить" turns into the task and a new last row appears
+			// the last row "Добавить" turns into the task and a new last row appears;
+			// a user types after the project has loaded
+			Ui.Pump(300);
 			var row = Rows(main).Last();
-			Manager(main).TryAddNewTask();
+			Key(main, Keys.Control | Keys.N);
 			return Type(row, text);
 		}
 
@@ -59,10 +63,39 @@ namespace ProjectTaskTree.Tests
 		/// </summary>
 		public static ucToolStripHolder Type(ucToolStripHolder row, string text)
 		{
-			var field = (ucToolStripTask)Ui.Field<Panel>(row, "pnFill").Controls[0];
+			var field = Field(row);
 			field.GetTaskTextControl().Text = text;
 			Ui.Call(field, "CheckTextChanged", field.GetTaskTextControl());
 			return row;
+		}
+
+		private static ucToolStripTask Field(ucToolStripHolder row)
+		{
+			return (ucToolStripTask)Ui.Field<Panel>(row, "pnFill").Controls[0];
+		}
+
+		public static Color TextColor(ucToolStripHolder row)
+		{
+			return Field(row).GetTaskTextControl().ForeColor;
+		}
+
+		/// <summary>
+		/// The row that holds the keyboard focus.
+		/// </summary>
+		public static ucToolStripHolder Focused(frmMain main)
+		{
+			return Rows(main).FirstOrDefault(h => h.ContainsFocus);
+		}
+
+		/// <summary>
+		/// Presses keys the way Windows Forms hands them to target before the focused field.
+		/// </summary>
+		public static bool Key(Control target, Keys keys)
+		{
+			var msg = Message.Create(target.Handle, 0x100, (IntPtr)(int)(keys & Keys.KeyCode), IntPtr.Zero);
+			var handled = (bool)Ui.Call(target, "ProcessCmdKey", msg, keys);
+			Ui.Pump(50);
+			return handled;
 		}
 
 		public static void Click(ucToolStripHolder row, string button)
@@ -78,6 +111,15 @@ namespace ProjectTaskTree.Tests
 			Ui.Call(row, "OnAfterGotFocus", System.EventArgs.Empty);
 		}
 
+		/// <summary>
+		/// Clicks a control of the main window (a check box toggles first).
+		/// </summary>
+		public static void Click(Control control)
+		{
+			Ui.Call(control, "OnClick", EventArgs.Empty);
+			Ui.Pump(50);
+		}
+
 		public static void OpenTab(frmMain main, int index)
 		{
 			Ui.Field<TabControl>(Manager(main), "tabCtrlTasks").SelectedIndex = index;
@@ -87,6 +129,25 @@ namespace ProjectTaskTree.Tests
 		public static Project Saved(ProjectView project)
 		{
 			return new XMLOneProjectService().GetProject(project.Id).Item1;
+		}
+
+		/// <summary>
+		/// The saved task tree of the open project as "  " per level + text (+ ":" + state).
+		/// </summary>
+		public static List<string> SavedTexts(frmMain main, bool states = false)
+		{
+			var lines = new List<string>();
+			Action<IEnumerable<ProjectTask>, int> add = null;
+			add = (tasks, level) =>
+			{
+				foreach (var task in tasks)
+				{
+					lines.Add(new string(' ', 2 * level) + task.Text + (states ? ":" + task.State : ""));
+					add(task.SubTasks, level + 1);
+				}
+			};
+			add(Saved(Current(main)).SubTasks, 0);
+			return lines;
 		}
 
 		public static ProjectView Current(frmMain main)
