@@ -25,6 +25,7 @@ namespace ProjectTaskTree
 		private XMLOneProjectService _oneProjectService;
 		private XMLProjectsService _projectsService;
 		private List<ProjectView> _projectSource;
+		private int _loadNumber;
 
 		private TimesConverter _timeConverter;
 		private ITimePartProvider _timePartProvider;
@@ -455,11 +456,15 @@ namespace ProjectTaskTree
 
 		private async void LoadProject(int projId, List<string> extraTasks, bool sortByName)
 		{
+			var loadNumber = ++_loadNumber;
 			ucTManager.ClearAll();
 			var readProjectResult = await Task.Run(() =>
 			{
 				return _oneProjectService.GetProject(projId);
 			});
+			// Пока файл читался, проект выбран ещё раз: этот результат устарел
+			if (loadNumber != _loadNumber)
+				return;
 			if (readProjectResult.Item1 != null)
 			{
 				_curProject = readProjectResult.Item1;

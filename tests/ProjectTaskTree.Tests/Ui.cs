@@ -23,6 +23,7 @@ namespace ProjectTaskTree.Tests
 	{
 		private static readonly BlockingCollection<Action> _queue = new BlockingCollection<Action>();
 		private static Exception _uiError;
+		private static readonly List<System.Windows.Forms.Timer> _dialogTimers = new List<System.Windows.Forms.Timer>();
 
 		static Ui()
 		{
@@ -59,6 +60,9 @@ namespace ProjectTaskTree.Tests
 					}
 					finally
 					{
+						// a dialog a failed test waited for must not be answered in the next test
+						_dialogTimers.ForEach(t => t.Dispose());
+						_dialogTimers.Clear();
 						foreach (var form in Application.OpenForms.Cast<Form>().ToList())
 							form.Dispose();
 						done.Set();
@@ -125,6 +129,7 @@ namespace ProjectTaskTree.Tests
 		private static void OnForm(Func<Form, bool> match, Action<Form> act)
 		{
 			var timer = new System.Windows.Forms.Timer() { Interval = 50 };
+			_dialogTimers.Add(timer);
 			timer.Tick += (s, e) =>
 			{
 				var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
