@@ -822,10 +822,10 @@ namespace ProjectTaskTree
 		{
 			if (!_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id))
 			{
-				ucTManager.FocusedHolder.InDoing = true;
 				var frmAlertTime = new frmTime(0, TimesType.HourAndMinute, TimeConverter, _timePartProvider, frmTime.Mode.AlertTime);
 				if (frmAlertTime.ShowDialog() == DialogResult.OK)
 				{
+					ucTManager.FocusedHolder.InDoing = true;
 					var timerTask = new TimerTask();
 					_timerTasks.Add(timerTask);
 					StartTimerTask(timerTask, selGrid.GetCurrentObject(), frmAlertTime.GetCurTimeUnits());

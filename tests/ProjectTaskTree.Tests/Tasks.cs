@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using ProjectTaskTree.Common;
 using ProjectTaskTree.Model;
 
 namespace ProjectTaskTree.Tests
@@ -153,6 +155,52 @@ namespace ProjectTaskTree.Tests
 		public static ProjectView Current(frmMain main)
 		{
 			return Ui.Field<SelGridProjectView>(main, "selGrid").GetCurrentObject();
+		}
+
+		/// <summary>
+		/// A task made in code with its subtasks; Done and Archive tasks get a closing date.
+		/// </summary>
+		public static ProjectTask Make(string text, TaskState state, params ProjectTask[] subTasks)
+		{
+			var task = new ProjectTask() { Text = text, State = state, DC = DateTime.Now.ToString() };
+			if (state == TaskState.Done || state == TaskState.Archive)
+				task.DU = DateTime.Now.ToString();
+			task.SubTasks.AddRange(subTasks);
+			return task;
+		}
+
+		/// <summary>
+		/// Gives the task a time as its clock button would.
+		/// </summary>
+		public static ProjectTask Timed(ProjectTask task, TimesType timesType, int minutes)
+		{
+			task.TimeType = timesType;
+			task.Minutes = minutes.ToString();
+			return task;
+		}
+
+		/// <summary>
+		/// Picks the kind of time in the combo of a ucTimes, then its two values.
+		/// </summary>
+		public static void SetTime(ucTimes times, TimesType timesType, int big, int little)
+		{
+			Ui.Field<ucTextComboHolder>(times, "ucCmbHolderTimes").SetSelectedValue(timesType);
+			times.Value1 = big;
+			times.Value2 = little;
+		}
+
+		/// <summary>
+		/// Writes the tasks into the open project's file and opens the project again.
+		/// </summary>
+		public static void Fill(frmMain main, params ProjectTask[] tasks)
+		{
+			var project = Current(main);
+			new XMLOneProjectService().SaveProject(new Project() { Id = project.Id, SubTasks = tasks.ToList() });
+			var before = Ui.Field<Project>(main, "_curProject");
+			typeof(frmMain).GetMethod("LoadProject", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(ProjectView) }, null)
+				.Invoke(main, new object[] { project });
+			Ui.WaitUntil(() => Ui.Field<Project>(main, "_curProject") != before && Rows(main).Count > 0);
+			Ui.Pump(100);
 		}
 	}
 }

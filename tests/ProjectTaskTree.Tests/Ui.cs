@@ -50,6 +50,7 @@ namespace ProjectTaskTree.Tests
 						Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ptt-tests", Guid.NewGuid().ToString("N")));
 						Settings.Default.Reset();
 						_uiError = null;
+						WatchForUnexpectedMessageBoxes();
 						test();
 						if (_uiError != null)
 							throw new Exception("Ошибка в обработчике окна", _uiError);
@@ -72,6 +73,27 @@ namespace ProjectTaskTree.Tests
 			}
 			if (error != null)
 				error.Throw();
+		}
+
+		/// <summary>
+		/// A message box no handler answers within seconds fails the test instead of hanging it.
+		/// </summary>
+		private static void WatchForUnexpectedMessageBoxes()
+		{
+			var watchdog = new System.Windows.Forms.Timer() { Interval = 3000 };
+			_dialogTimers.Add(watchdog);
+			Form seen = null;
+			watchdog.Tick += (s, e) =>
+			{
+				var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+				if (box != null && box == seen)
+				{
+					_uiError = _uiError ?? new Exception("Неожиданное сообщение: " + Field<string>(box, "msgbox_text"));
+					box.DialogResult = DialogResult.OK;
+				}
+				seen = box;
+			};
+			watchdog.Start();
 		}
 
 		public static frmMain StartMain()

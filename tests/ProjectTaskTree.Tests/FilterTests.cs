@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ProjectTaskTree.Common;
+using ProjectTaskTree.Filters;
+using ProjectTaskTree.Model;
+using Xunit;
+
+namespace ProjectTaskTree.Tests
+{
+	public class FilterTests
+	{
+		static readonly string[] AllToDo = { "Купить", "  молоко", "Позвонить", "Отчёт", "  черновик", "  таблица", "Ремонт" };
+
+		/// <summary>
+		/// Текущие: "Купить" (молоко), "Позвонить" 30 м, "Отчёт" 2 ч (one subtask done), "Ремонт" in progress;
+		/// on each other tab "Купить" (молоко) and "Позвонить".
+		/// </summary>
+		static frmMain Open()
+		{
+			var main = Ui.StartMain();
+			ProjectTests.AddProject(main, "Дом");
+			var tasks = new List<ProjectTask>()
+			{
+				Tasks.Make("Купить", TaskState.ToDo, Tasks.Make("молоко", TaskState.ToDo)),
+				Tasks.Timed(Tasks.Make("Позвонить", TaskState.ToDo), TimesType.HourAndMinute, 30),
+				Tasks.Timed(Tasks.Make("Отчёт", TaskState.ToDo, Tasks.Make("черновик", TaskState.Done), Tasks.Make("таблица", TaskState.ToDo)), TimesType.HourAndMinute, 120),
+				Tasks.Make("Ремонт", TaskState.DonePartially),
+			};
+			foreach (var state in new[] { TaskState.Maybe, TaskState.Done, TaskState.Archive })
+			{
+				tasks.Add(Tasks.Make("Купить", state, Tasks.Make("молоко", state)));
+				tasks.Add(Tasks.Make("Позвонить", state));
+			}
+			Tasks.Fill(main, tasks.ToArray());
+			return main;
+		}
+
+		static List<string> Tops(frmMain main)
+		{
+			return Tasks.Texts(main).Where(t => !t.StartsWith(" ")).ToList();
+		}
+
+		static ucTextCheckFilter TextFilter(frmMain main, string name)
+		{
+			return Ui.Field<ucTextCheckFilter>(Tasks.Manager(main), name);
+		}
+
+		static void EnterText(ucTextCheckFilter filter, string text)
+		{
+			var box = Ui.Field<TextBox>(filter, "txtFilter");
+			box.Text = text;
+			Ui.Call(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+			Ui.Pump(50);
+		}
+
+		static void Check(CheckBox box, bool value)
+		{
+			box.Checked = value;
+			Ui.Pump(50);
+		}
+
+		static List<string> Filter(IEnumerable<ProjectTask> tasks, ucTaskManager.ToDoFilter state, string text, int notLess = 0, int notMore = 0, bool timeApplied = true)
+		{
+			var time = new TimeFilterDTO() { TimeFilterApplied = timeApplied, NotLessMinutes = notLess, NotMoreMinutes = notMore };
+			var filter = new ToDoProjectTaskFilter(new ToDoFilterTaskStatesPredicateProvider(state, text != null, text, time), new ToDoComposeAndsFilterTaskStatesApplier(text != null));
+			return filter.Filter(tasks).Select(t => t.Text).ToList();
+		}
+
+		[Fact]
+		public void TextFilterOnCurrentKeepsMatchingTaskWithSubtasks()
+		{
+			Ui.Run(() =>
+			{
+				var main = Open();
+				var filter = TextFilter(main, "ucTxtChekFilterToDo");
+				EnterText(filter, "МОЛ");
+				Assert.True(filter.FilterApplied);
+				Assert.Equal(new[] { "Купить", "  молоко" }, Tasks.Texts(main));
+				Check(Ui.Field<CheckBox>(filter, "chkApplied"), false);
+				Assert.Equal(AllToDo, Tasks.Texts(main));
+			});
+		}
+
+		[Fact]
+		public void TextFilterWorksOnMayBeDoneAndArchive()
+		{
+			Ui.Run(() =>
+			{
+				var main = Open();
+				var tabs = new[] { Tuple.Create(1, "ucTxtChekFilterMayBe"), Tuple.Create(2, "ucTxtChekFilterDone"), Tuple.Create(3, "ucTxtChekFilterArchive") };
+				foreach (var tab in tabs)
+				{
+					Tasks.OpenTab(main, tab.Item1);
+					var filter = TextFilter(main, tab.Item2);
+					Ui.Field<TextBox>(filter, "txtFilter").Text = "мОл";
+					Check(Ui.Field<CheckBox>(filter, "chkApplied"), true);
+					Assert.Equal(new[] { "Купить", "  молоко" }, Tasks.Texts(main));
+					Check(Ui.Field<CheckBox>(filter, "chkApplied"), false);
+					Assert.Equal(new[] { "Купить", "Позвонить" }, Tops(main).OrderBy(t => t));
+				}
+			});
+		}
+
+		[Fact]
+		public void StateFilterChoicesKeepWhatTheirNamesSay()
+		{
+			Ui.Run(() =>
+			{
+				var main = Open();
+				var combo = Ui.Field<ucTextComboHolder>(Tasks.Manager(main), "ucCmbHolderDoneState");
+				var expected = new[]
+				{
+					Tuple.Create(ucTaskManager.ToDoFilter.InPro, new[] { "Отчёт", "Ремонт" }),
+					Tuple.Create(ucTaskManager.ToDoFilter.AtLeastOneSubTaskToDo, new[] { "Купить", "Отчёт", "Ремонт" }),
+					Tuple.Create(ucTaskManager.ToDoFilter.NotDoneAtAll, new[] { "Купить", "Позвонить", "Ремонт" }),
+					Tuple.Create(ucTaskManager.ToDoFilter.All, new[] { "Купить", "Позвонить", "Отчёт", "Ремонт" }),
+				};
+				foreach (var choice in expected)
+				{
+					combo.SetSelectedValue(choice.Item1);
+					Ui.Pump(50);
+					Assert.Equal(choice.Item2, Tops(main));
+				}
+			});
+		}
+
+		[Fact]
+		public void TimeFilterKeepsLongTasksTurnsOffAndOnAndIsCleared()
+		{
+			Ui.Run(() =>
+			{
+				var main = Open();
+				var timeFilter = Ui.Field<ucTimeFilter>(main, "ucTFTasks");
+				var applied = Ui.Field<CheckBox>(timeFilter, "chkApplied");
+				Func<string> tip = () => Ui.Field<ToolTip>(timeFilter, "toolTip").GetToolTip(applied) ?? "";
+				Ui.OnDialog<frmTimeFilter>(form =>
+				{
+					Tasks.SetTime(Ui.Field<ucTimes>(form, "ucTimeNotLess"), TimesType.HourAndMinute, 1, 0);
+					Ui.Field<Button>(form, "btnOk").PerformClick();
+				});
+				Ui.Field<Button>(timeFilter, "btnSetFilter").PerformClick();
+				Ui.Pump();
+				Assert.Equal(new[] { "Отчёт", "Ремонт" }, Tops(main));
+				Assert.Equal("не менее 1 час 0 минут", tip());
+				Assert.True(applied.Checked && applied.Enabled);
+
+				Check(applied, false);
+				Assert.Equal(AllToDo, Tasks.Texts(main));
+				Check(applied, true);
+				Assert.Equal(new[] { "Отчёт", "Ремонт" }, Tops(main));
+				// the in-progress task stays only while no text filter is on
+				EnterText(TextFilter(main, "ucTxtChekFilterToDo"), "о");
+				Assert.Equal(new[] { "Отчёт" }, Tops(main));
+				Check(Ui.Field<CheckBox>(TextFilter(main, "ucTxtChekFilterToDo"), "chkApplied"), false);
+
+				Ui.OnDialog<frmTimeFilter>(form =>
+				{
+					Ui.Field<ucTextComboHolder>(Ui.Field<ucTimes>(form, "ucTimeNotLess"), "ucCmbHolderTimes").SetSelectedValue(TimesType.NotSet);
+					Ui.Field<Button>(form, "btnOk").PerformClick();
+				});
+				Ui.Field<Button>(timeFilter, "btnSetFilter").PerformClick();
+				Ui.Pump();
+				Assert.Equal(AllToDo, Tasks.Texts(main));
+				Assert.False(applied.Checked || applied.Enabled);
+				Assert.Equal("", tip());
+			});
+		}
+
+		[Fact]
+		public void StateAndTextPredicatesLookThroughAllLevels()
+		{
+			var tasks = new[]
+			{
+				Tasks.Make("Дача", TaskState.ToDo, Tasks.Make("грядки", TaskState.ToDo, Tasks.Make("полить", TaskState.Done))),
+				Tasks.Make("Сдать", TaskState.ToDo, Tasks.Make("бланк", TaskState.Done)),
+				Tasks.Make("Ремонт", TaskState.DonePartially),
+				Tasks.Make("Позвонить", TaskState.ToDo),
+			};
+			Assert.Equal(new[] { "Дача", "Сдать", "Ремонт" }, Filter(tasks, ucTaskManager.ToDoFilter.InPro, null));
+			Assert.Equal(new[] { "Дача", "Ремонт" }, Filter(tasks, ucTaskManager.ToDoFilter.AtLeastOneSubTaskToDo, null));
+			Assert.Equal(new[] { "Ремонт", "Позвонить" }, Filter(tasks, ucTaskManager.ToDoFilter.NotDoneAtAll, null));
+			// text: own text or any subtask at any depth, any case; with it on the in-progress task is not kept for free
+			Assert.Equal(new[] { "Дача" }, Filter(tasks, ucTaskManager.ToDoFilter.All, "ПОЛ"));
+			Assert.Empty(Filter(tasks, ucTaskManager.ToDoFilter.InPro, "рем"));
+			Assert.Equal(tasks.Select(t => t.Text), Filter(tasks, ucTaskManager.ToDoFilter.All, ""));
+		}
+
+		[Fact]
+		public void TimePredicatesAreInclusiveAndOnlyWhileApplied()
+		{
+			var tasks = new[]
+			{
+				Tasks.Timed(Tasks.Make("Позвонить", TaskState.ToDo), TimesType.HourAndMinute, 30),
+				Tasks.Timed(Tasks.Make("Час", TaskState.ToDo), TimesType.HourAndMinute, 60),
+				Tasks.Timed(Tasks.Make("Отчёт", TaskState.ToDo), TimesType.DayAndHour, 600),
+				Tasks.Make("Ремонт", TaskState.DonePartially),
+			};
+			Assert.Equal(new[] { "Час", "Отчёт", "Ремонт" }, Filter(tasks, ucTaskManager.ToDoFilter.All, null, 60));
+			Assert.Equal(new[] { "Позвонить", "Час", "Ремонт" }, Filter(tasks, ucTaskManager.ToDoFilter.All, null, 0, 60));
+			Assert.Equal(new[] { "Час" }, Filter(tasks, ucTaskManager.ToDoFilter.All, "а", 60, 60));
+			Assert.Equal(tasks.Select(t => t.Text), Filter(tasks, ucTaskManager.ToDoFilter.All, null, 60, 60, false));
+		}
+	}
+}
