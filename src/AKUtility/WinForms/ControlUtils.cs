@@ -97,7 +97,7 @@ namespace AK.WinForms.Utility.Extensions
     using System.Linq;
 
     /// <summary>
-    /// Выпадающий список, который не рисует лишнего при смене источника
+    /// Выпадающий список пары ucTwoCombo (обычный ComboBox)
     /// </summary>
     public class ComboBoxNP : ComboBox
     {
