@@ -53,15 +53,7 @@ namespace ProjectTaskTree
 
 			try
 			{
-				ucTPeriod.TimePartProvider = _timePartProvider;
-				ucTPeriod.InitTimesType = _task.TimeType;
-
-				var tu = _timeConv.FromMinutes(_task.GetMinutes(), _task.TimeType);
-				if (tu.HasUnits)
-				{
-					ucTPeriod.Value1 = tu.BigUnit;
-					ucTPeriod.Value2 = tu.LittleUnit;
-				}
+				ucTPeriod.SetTime(_timePartProvider, _timeConv, _task.GetMinutes(), _task.TimeType);
 			}
 			catch (Exception)
 			{

@@ -42,17 +42,9 @@ namespace ProjectTaskTree
 		{
 			try
 			{
-				ucTPeriod.TimePartProvider = _timePartProvider;
-				ucTPeriod.InitTimesType = _timesType;
+				ucTPeriod.SetTime(_timePartProvider, _timeConv, _minutes, _timesType);
 				if (_mode == Mode.AlertTime)
 					ucTPeriod.TimesTypeVisible = false;
-
-				var tu = _timeConv.FromMinutes(_minutes, _timesType);
-				if (tu.HasUnits)
-				{
-					ucTPeriod.Value1 = tu.BigUnit;
-					ucTPeriod.Value2 = tu.LittleUnit;
-				}
 			}
 			catch (Exception)
 			{
