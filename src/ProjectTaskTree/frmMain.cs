@@ -54,32 +54,34 @@ namespace ProjectTaskTree
 			// Filters
 			ucTFTasks.SetFilter += (s, e1) =>
 			{
-				var frmTimeFilter = new frmTimeFilter(ucTManager.NotMoreTimeUnitsFilter, ucTManager
+				using (var frmTimeFilter = new frmTimeFilter(ucTManager.NotMoreTimeUnitsFilter, ucTManager
 					.NotLessTimeUnitsFilter,
-					_timePartProvider, TimeConverter);
-				if (frmTimeFilter.ShowDialog() == DialogResult.OK)
+					_timePartProvider, TimeConverter))
 				{
-					ucTManager.NotLessTimeUnitsFilter = frmTimeFilter.GetNotLessTimeUnits();
-					ucTManager.NotMoreTimeUnitsFilter = frmTimeFilter.GetNotMoreTimeUnits();
-					if(ucTManager.NotLessTimeUnitsFilter.HasUnits || ucTManager.NotMoreTimeUnitsFilter.HasUnits)
+					if (frmTimeFilter.ShowDialog() == DialogResult.OK)
 					{
-						if (!ucTManager.ToDoTimeFilterApplied)
-							ucTManager.ToDoTimeFilterApplied = true;
+						ucTManager.NotLessTimeUnitsFilter = frmTimeFilter.GetNotLessTimeUnits();
+						ucTManager.NotMoreTimeUnitsFilter = frmTimeFilter.GetNotMoreTimeUnits();
+						if(ucTManager.NotLessTimeUnitsFilter.HasUnits || ucTManager.NotMoreTimeUnitsFilter.HasUnits)
+						{
+							if (!ucTManager.ToDoTimeFilterApplied)
+								ucTManager.ToDoTimeFilterApplied = true;
 
-						SetChkExtTaskInProEnabledState();
-						ucTManager.RefreshTimes();
-						ucTFTasks.SetEnabled(true);
-						ucTFTasks.SetApplied();
-						ucTFTasks.SetFilterToolTip(GetFilterTimeText(ucTManager.NotLessTimeUnitsFilter, ucTManager.NotMoreTimeUnitsFilter));
-					}
-					else
-					{
-						if (ucTManager.ToDoTimeFilterApplied)
+							SetChkExtTaskInProEnabledState();
 							ucTManager.RefreshTimes();
-                        ucTFTasks.SetEnabled(false);
-						ucTFTasks.SetFilterToolTip(string.Empty);
-						ucTManager.ToDoTimeFilterApplied = false;
-						SetChkExtTaskInProEnabledState();
+							ucTFTasks.SetEnabled(true);
+							ucTFTasks.SetApplied();
+							ucTFTasks.SetFilterToolTip(GetFilterTimeText(ucTManager.NotLessTimeUnitsFilter, ucTManager.NotMoreTimeUnitsFilter));
+						}
+						else
+						{
+							if (ucTManager.ToDoTimeFilterApplied)
+								ucTManager.RefreshTimes();
+							ucTFTasks.SetEnabled(false);
+							ucTFTasks.SetFilterToolTip(string.Empty);
+							ucTManager.ToDoTimeFilterApplied = false;
+							SetChkExtTaskInProEnabledState();
+						}
 					}
 				}
 			};
@@ -522,57 +524,61 @@ namespace ProjectTaskTree
 		{
 			var projView = new ProjectView();
 			projView.Name = string.Empty;
-			var frmProj = new frmProjectCard(projView, IsProjectAlreadyExists);
-			frmProj.ShowInTaskbar = false;
-			if (frmProj.ShowDialog() == DialogResult.OK)
+			using (var frmProj = new frmProjectCard(projView, IsProjectAlreadyExists))
 			{
-				projView.Id = _projectsService.GetNewId(_projectSource);
-				projView.Name = frmProj.ProjectName;
-				projView.Description = frmProj.ProjectDescr;
-				projView.CrDate = projView.UpdDate = DateTime.Now;
-				if (projView.ResetSetTaskStateNamesIfNeeds(frmProj))
+				frmProj.ShowInTaskbar = false;
+				if (frmProj.ShowDialog() == DialogResult.OK)
 				{
-					ucTManager.SetTabPageStateNames(frmProj.TaskStateNames);
+					projView.Id = _projectsService.GetNewId(_projectSource);
+					projView.Name = frmProj.ProjectName;
+					projView.Description = frmProj.ProjectDescr;
+					projView.CrDate = projView.UpdDate = DateTime.Now;
+					if (projView.ResetSetTaskStateNamesIfNeeds(frmProj))
+					{
+						ucTManager.SetTabPageStateNames(frmProj.TaskStateNames);
+					}
+					projView.SortSTByName = frmProj.SortSTByName;
+					if (frmProj.NeedSaveSimpleTask)
+					{
+						projView.SimpleTasks = frmProj.SimpleTasks;
+						ucTManager.RefillTaskMenu(projView.SortSTByName ? projView.SimpleTasks.OrderBy(s => s).ToList() : projView.SimpleTasks);
+					}
+					return new Tuple<bool, ProjectView>(true, projView);
 				}
-				projView.SortSTByName = frmProj.SortSTByName;
-				if (frmProj.NeedSaveSimpleTask)
+				else
 				{
-					projView.SimpleTasks = frmProj.SimpleTasks;
-					ucTManager.RefillTaskMenu(projView.SortSTByName ? projView.SimpleTasks.OrderBy(s => s).ToList() : projView.SimpleTasks);
+					return new Tuple<bool, ProjectView>(false, null);
 				}
-				return new Tuple<bool, ProjectView>(true, projView);
-			}
-			else
-			{
-				return new Tuple<bool, ProjectView>(false, null);
 			}
 		}
 
 		public Tuple<bool, ProjectView> Edit(ProjectView ft)
 		{
-			var frmProj = new frmProjectCard(ft, IsProjectAlreadyExists);
-			frmProj.ShowInTaskbar = false;
-			if (frmProj.ShowDialog() == DialogResult.OK)
+			using (var frmProj = new frmProjectCard(ft, IsProjectAlreadyExists))
 			{
-				// Model
-				ft.Name = frmProj.ProjectName;
-				ft.Description = frmProj.ProjectDescr;
-				ft.UpdDate = DateTime.Now;
-				if (ft.ResetSetTaskStateNamesIfNeeds(frmProj))
+				frmProj.ShowInTaskbar = false;
+				if (frmProj.ShowDialog() == DialogResult.OK)
 				{
-					ucTManager.SetTabPageStateNames(frmProj.TaskStateNames);
+					// Model
+					ft.Name = frmProj.ProjectName;
+					ft.Description = frmProj.ProjectDescr;
+					ft.UpdDate = DateTime.Now;
+					if (ft.ResetSetTaskStateNamesIfNeeds(frmProj))
+					{
+						ucTManager.SetTabPageStateNames(frmProj.TaskStateNames);
+					}
+					ft.SortSTByName = frmProj.SortSTByName;
+					if (frmProj.NeedSaveSimpleTask)
+					{
+						ft.SimpleTasks = frmProj.SimpleTasks;
+						ucTManager.RefillTaskMenu(ft.SortSTByName ? ft.SimpleTasks.OrderBy(s => s).ToList() : ft.SimpleTasks);
+					}
+					return new Tuple<bool, ProjectView>(true, ft);
 				}
-				ft.SortSTByName = frmProj.SortSTByName;
-				if (frmProj.NeedSaveSimpleTask)
+				else
 				{
-					ft.SimpleTasks = frmProj.SimpleTasks;
-					ucTManager.RefillTaskMenu(ft.SortSTByName ? ft.SimpleTasks.OrderBy(s => s).ToList() : ft.SimpleTasks);
+					return new Tuple<bool, ProjectView>(false, null);
 				}
-				return new Tuple<bool, ProjectView>(true, ft);
-			}
-			else
-			{
-				return new Tuple<bool, ProjectView>(false, null);
 			}
 		}
 
@@ -761,30 +767,32 @@ namespace ProjectTaskTree
 				MsgBoxHelper.MsgInform("Редактирование выполненной подзадачи невозможно. Отмените выполнение подзадачи.");
 				return;
 			}
-			var fwTT = new frmTaskCard(task, ucTManager.FocusedHolder.Level, TimeConverter, _timePartProvider,
-				!_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id));
-			if (fwTT.ShowDialog() == DialogResult.OK)
+			using (var fwTT = new frmTaskCard(task, ucTManager.FocusedHolder.Level, TimeConverter, _timePartProvider,
+				!_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id)))
 			{
-				if (fwTT.InProChanged)
+				if (fwTT.ShowDialog() == DialogResult.OK)
 				{
-					chkExtTaskInPro.Checked = fwTT.CurInPro;
-					ChangeInPro(fwTT.CurInPro);
+					if (fwTT.InProChanged)
+					{
+						chkExtTaskInPro.Checked = fwTT.CurInPro;
+						ChangeInPro(fwTT.CurInPro);
+					}
+					task.Ref = fwTT.CurRef;
+					task.Text = fwTT.CurName;
+					TimeUnitsBase tu = null;
+					if (ucTManager.FocusedHolder.Level == 0)
+					{
+						tu = fwTT.GetCurTimeUnits();
+						task.TimeType = tu.TimeType;
+						task.Minutes = tu.GetMinutes();
+					}
+					var wrProgResult = _oneProjectService.SaveProject(_curProject);
+					ucTManager.FocusedHolder.TaskText = fwTT.CurName;
+					if (ucTManager.FocusedHolder.Level == 0)
+						ucTManager.FocusedHolder.SetTime(
+							!(tu.TimeType == TimesType.NotSet), tu.GetShort(), tu.ToString());
+					btnGoToLink.Enabled = !string.IsNullOrEmpty(task.Ref);
 				}
-				task.Ref = fwTT.CurRef;
-				task.Text = fwTT.CurName;
-				TimeUnitsBase tu = null;
-				if (ucTManager.FocusedHolder.Level == 0)
-				{
-					tu = fwTT.GetCurTimeUnits();
-					task.TimeType = tu.TimeType;
-					task.Minutes = tu.GetMinutes();
-				}
-				var wrProgResult = _oneProjectService.SaveProject(_curProject);
-				ucTManager.FocusedHolder.TaskText = fwTT.CurName;
-				if (ucTManager.FocusedHolder.Level == 0)
-					ucTManager.FocusedHolder.SetTime(
-						!(tu.TimeType == TimesType.NotSet), tu.GetShort(), tu.ToString());
-				btnGoToLink.Enabled = !string.IsNullOrEmpty(task.Ref);
 			}
 		}
 
@@ -822,13 +830,15 @@ namespace ProjectTaskTree
 		{
 			if (!_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id))
 			{
-				var frmAlertTime = new frmTime(0, TimesType.HourAndMinute, TimeConverter, _timePartProvider, frmTime.Mode.AlertTime);
-				if (frmAlertTime.ShowDialog() == DialogResult.OK)
+				using (var frmAlertTime = new frmTime(0, TimesType.HourAndMinute, TimeConverter, _timePartProvider, frmTime.Mode.AlertTime))
 				{
-					ucTManager.FocusedHolder.InDoing = true;
-					var timerTask = new TimerTask();
-					_timerTasks.Add(timerTask);
-					StartTimerTask(timerTask, selGrid.GetCurrentObject(), frmAlertTime.GetCurTimeUnits());
+					if (frmAlertTime.ShowDialog() == DialogResult.OK)
+					{
+						ucTManager.FocusedHolder.InDoing = true;
+						var timerTask = new TimerTask();
+						_timerTasks.Add(timerTask);
+						StartTimerTask(timerTask, selGrid.GetCurrentObject(), frmAlertTime.GetCurTimeUnits());
+					}
 				}
 			}
 			else

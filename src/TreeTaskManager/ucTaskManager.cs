@@ -376,15 +376,17 @@ namespace ProjectTaskTree
     {
       ProjectTask projTask = (ProjectTask)e.Tag;
 
-      frmTime frm = new frmTime(projTask.GetMinutes(), projTask.TimeType, TimeConverter, TimePartProvider, frmTime.Mode.TaskTime);
-      if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+      using (frmTime frm = new frmTime(projTask.GetMinutes(), projTask.TimeType, TimeConverter, TimePartProvider, frmTime.Mode.TaskTime))
       {
-        var t2Da = frm.GetCurTimeUnits();
-        projTask.TimeType = t2Da.TimeType;
-        projTask.Minutes = t2Da.GetMinutes();
-        OnNeedSave(new CancelEventArgs() { Cancel = false });
+        if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+        {
+          var t2Da = frm.GetCurTimeUnits();
+          projTask.TimeType = t2Da.TimeType;
+          projTask.Minutes = t2Da.GetMinutes();
+          OnNeedSave(new CancelEventArgs() { Cancel = false });
 
-        ((ucToolStripHolder)s).SetTime( t2Da.TimeType != TimesType.NotSet, t2Da.GetShort(), t2Da.ToString());
+          ((ucToolStripHolder)s).SetTime( t2Da.TimeType != TimesType.NotSet, t2Da.GetShort(), t2Da.ToString());
+        }
       }
     }
 
@@ -855,7 +857,7 @@ namespace ProjectTaskTree
         }
         else
         {
-          projTask = (ProjectTask)_focusedHolder.Tag;
+          projTask = (ProjectTask)(_focusedHolder ?? holderControl).Tag;
         }
       }
       else

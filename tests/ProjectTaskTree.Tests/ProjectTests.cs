@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AK.Utility;
 using ProjectTaskTree.Model;
@@ -142,6 +143,39 @@ namespace ProjectTaskTree.Tests
 				Assert.Equal(new[] { "Проект с таким названием уже существует!", "Задайте название проекта!", "Задайте названия всех состояний!" }, texts);
 				Assert.Equal(new[] { true, true, true }, stillOpen);
 				Assert.Equal(new[] { "Альфа" }, ProjectNames(main));
+			});
+		}
+
+		[Fact]
+		public void CardThatShowedAMessageIsNotLeftForTheFinalizer()
+		{
+			Ui.Run(() =>
+			{
+				var main = Ui.StartMain();
+				frmProjectCard shown = null;
+				Ui.OnDialog<frmProjectCard>(card =>
+				{
+					shown = card;
+					Ui.OnMessageBox(DialogResult.OK);
+					Ui.Field<Button>(card, "btnOk").PerformClick();
+					Ui.Pump();
+					Ui.Field<TextBox>(card, "txtName").Text = "Дом";
+					Ui.Field<Button>(card, "btnOk").PerformClick();
+				});
+				Click(main, "toolStripButtonAddProject");
+				// the finalizer thread may take the card's font before a message box the card still owns
+				shown.Font.Dispose();
+				foreach (var box in shown.OwnedForms)
+					typeof(Form).GetMethod("Dispose", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(bool) }, null).Invoke(box, new object[] { false });
+				shown = null;
+				for (var i = 0; i < 3; i++)
+				{
+					GC.Collect();
+					GC.WaitForPendingFinalizers();
+					Ui.Pump(50);
+				}
+				AddProject(main, "Работа");
+				Assert.Equal(new[] { "Дом", "Работа" }, ProjectNames(main));
 			});
 		}
 

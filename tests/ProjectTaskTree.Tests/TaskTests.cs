@@ -130,6 +130,34 @@ namespace ProjectTaskTree.Tests
 		}
 
 		[Fact]
+		public void OnlyTaskLeavesDoneForArchiveAndMayBeForToDo()
+		{
+			Ui.Run(() =>
+			{
+				var main = Ui.StartMain();
+				ProjectTests.AddProject(main, "Дом");
+				ProjectTests.SelectProject(main, "Дом");
+				Tasks.AddTask(main, "Одна");
+				Tasks.Click(Tasks.Row(main, "Одна"), "toolStripButtonDone");
+				Tasks.OpenTab(main, 2);
+				Tasks.Click(Tasks.Row(main, "Одна"), "toolStripButtonMayBe");
+				Assert.Empty(Tasks.Texts(main));
+				Tasks.OpenTab(main, 3);
+				Assert.Equal(new[] { "Одна" }, Tasks.Texts(main));
+				Assert.Equal(new[] { "Одна:Archive" }, Tasks.SavedTexts(main, true));
+
+				Tasks.OpenTab(main, 0);
+				Tasks.AddTask(main, "Может");
+				Tasks.Click(Tasks.Row(main, "Может"), "toolStripButtonMayBe");
+				Tasks.OpenTab(main, 1);
+				Tasks.Click(Tasks.Row(main, "Может"), "toolStripButtonMayBe");
+				Assert.Empty(Tasks.Texts(main));
+				Tasks.OpenTab(main, 0);
+				Assert.Equal(new[] { "Может" }, Tasks.Texts(main));
+			});
+		}
+
+		[Fact]
 		public void DoneTaskGoesToArchiveAndBackAndIsDeletedIntoTheLog()
 		{
 			Ui.Run(() =>
