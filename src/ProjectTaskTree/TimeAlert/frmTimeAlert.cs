@@ -67,16 +67,8 @@ namespace ProjectTaskTree
         {
             try
             {
-                ucTPeriod.TimePartProvider = _timePartProvider;
-                ucTPeriod.InitTimesType = _timesType;
+                ucTPeriod.SetTime( _timePartProvider, _timeConv, _minutes, _timesType );
                 ucTPeriod.TimesTypeVisible = false;
-                
-                var tu = _timeConv.FromMinutes( _minutes, _timesType );
-                if ( tu.HasUnits )
-                {
-                    ucTPeriod.Value1 = tu.BigUnit;
-                    ucTPeriod.Value2 = tu.LittleUnit;
-                }
             }
             catch ( Exception )
             {
