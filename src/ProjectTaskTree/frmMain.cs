@@ -787,6 +787,8 @@ namespace ProjectTaskTree
 						task.Minutes = tu.GetMinutes();
 					}
 					var wrProgResult = _oneProjectService.SaveProject(_curProject);
+					if (!wrProgResult.Item1)
+						MsgBoxHelper.MsgErr(wrProgResult.Item2);
 					ucTManager.FocusedHolder.TaskText = fwTT.CurName;
 					if (ucTManager.FocusedHolder.Level == 0)
 						ucTManager.FocusedHolder.SetTime(

@@ -1504,7 +1504,7 @@ namespace ProjectTaskTree
       }
       else if (keyData == Keys.Down)
       {
-        if (((ContainerControl)ActiveControl).ActiveControl != null)
+        if ((ActiveControl as ContainerControl)?.ActiveControl != null)
         {
           Control ac = ((ContainerControl)ActiveControl).ActiveControl;
           if (!ac.GetType().Equals(typeof(ucToolStripHolder)))
@@ -1522,7 +1522,7 @@ namespace ProjectTaskTree
       }
       else if (keyData == Keys.Up)
       {
-        if (((ContainerControl)ActiveControl).ActiveControl != null)
+        if ((ActiveControl as ContainerControl)?.ActiveControl != null)
         {
           Control ac = ((ContainerControl)ActiveControl).ActiveControl;
           if (!ac.GetType().Equals(typeof(ucToolStripHolder)))

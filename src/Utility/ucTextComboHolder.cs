@@ -304,7 +304,9 @@ namespace ProjectTaskTree
         {
             var selValue = GetSelectedValue();
             if (_source != null)
-                this.txtPath.Text = _source.Where(s => s.Item1.Equals(selValue)).FirstOrDefault().Item2;
+                this.txtPath.Text = _source.Where(s => s.Item1.Equals(selValue)).FirstOrDefault()?.Item2;
+            else
+                this.txtPath.Text = selValue;
         }
 
         public void SetSelectedIndex(int index)
@@ -335,7 +337,7 @@ namespace ProjectTaskTree
 
             InSetSource = true;
             cmbSavedTexts.SetComboTupleSource(source, first, firstValue);
-            _source = source.Select(s => new Tuple<object, string>(s.Item1, s.Item2));
+            _source = new[] { new Tuple<T, string>(firstValue, first) }.Concat(source).Select(s => new Tuple<object, string>(s.Item1, s.Item2));
             InSetSource = false;
         }
 

@@ -127,6 +127,38 @@ namespace ProjectTaskTree.Tests
 		}
 
 		[Fact]
+		public void ComboHolderShowsFirstEntryUnknownValueAndPickedSavedText()
+		{
+			Ui.Run(() =>
+			{
+				var form = new Form();
+				var choices = new ucTextComboHolder() { ReadOnly = true };
+				var texts = new ucTextComboHolder() { CheckChange = ucTextComboHolder.CheckChangeType.OnSelectedIndexChanged };
+				form.Controls.Add(choices);
+				form.Controls.Add(texts);
+				form.Show();
+				Ui.Pump(50);
+				choices.SetDataSource(new[] { Tuple.Create(1, "один"), Tuple.Create(2, "два") }, "Все", 0);
+				choices.SetSelectedIndex(0);
+				Assert.Equal("Все", choices.Path);
+				choices.SetSelectedValue(5);
+				Assert.Equal("", choices.Path);
+
+				// a saved text picked from the list goes into the field and is reported
+				var reported = new List<string>();
+				texts.AfterPathChanged += (s, e) => reported.Add(e.TextValue);
+				foreach (var text in new[] { "черновик", "отчёт" })
+				{
+					texts.Path = text;
+					texts.FixPathChanged();
+				}
+				Ui.Field<ComboBox>(texts, "cmbSavedTexts").SelectedIndex = 0;
+				Assert.Equal("черновик", texts.Path);
+				Assert.Equal(new[] { "черновик" }, reported);
+			});
+		}
+
+		[Fact]
 		public void TimeFilterKeepsLongTasksTurnsOffAndOnAndIsCleared()
 		{
 			Ui.Run(() =>
@@ -185,6 +217,8 @@ namespace ProjectTaskTree.Tests
 			Assert.Equal(new[] { "Дача" }, Filter(tasks, ucTaskManager.ToDoFilter.All, "ПОЛ"));
 			Assert.Empty(Filter(tasks, ucTaskManager.ToDoFilter.InPro, "рем"));
 			Assert.Equal(tasks.Select(t => t.Text), Filter(tasks, ucTaskManager.ToDoFilter.All, ""));
+			// a direct subtask that breaks "not at all" still has its own subtasks searched for "at least one"
+			Assert.True(tasks[0].TrueWhenChildConditionsNotAtAllOrAtLeastOne(t => t.SubTasks, st => st.State == TaskState.Done, st => st.Text == "полить"));
 		}
 
 		[Fact]

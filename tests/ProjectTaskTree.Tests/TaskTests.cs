@@ -246,6 +246,13 @@ namespace ProjectTaskTree.Tests
 				Tasks.Click(Tasks.Row(main, "Купить"), "toolStripButtonDown");
 				Assert.Equal(new[] { "Позвонить", "Купить", "  молоко", "  хлеб" }, Tasks.Texts(main));
 				Assert.Equal(new[] { "Позвонить", "Купить", "  молоко", "  хлеб" }, Tasks.SavedTexts(main));
+				// the last subtask stays last even when a later task has a subtask of its level
+				Tasks.AddFromMenu(main, Tasks.Row(main, "хлеб"), "Подзадачу", "свежий");
+				Tasks.AddFromMenu(main, Tasks.AddTask(main, "Ремонт"), "Подзадачу", "краска");
+				Tasks.Click(Tasks.Row(main, "хлеб"), "toolStripButtonDown");
+				var kept = new[] { "Позвонить", "Купить", "  молоко", "  хлеб", "    свежий", "Ремонт", "  краска" };
+				Assert.Equal(kept, Tasks.Texts(main));
+				Assert.Equal(kept, Tasks.SavedTexts(main));
 			});
 		}
 
@@ -366,6 +373,14 @@ namespace ProjectTaskTree.Tests
 				Assert.True(grid.Focused);
 				Assert.True(Tasks.Key(main, Keys.Tab));
 				Assert.Equal("молоко", Tasks.Focused(main).TaskText);
+				// the tabs keep the focus over an empty tab, and arrows there are theirs
+				var tabs = Ui.Field<TabControl>(manager, "tabCtrlTasks");
+				Tasks.OpenTab(main, 2);
+				tabs.Focus();
+				Ui.Pump(50);
+				Assert.Same(tabs, manager.ActiveControl);
+				Tasks.Key(manager, Keys.Down);
+				Tasks.Key(manager, Keys.Up);
 			});
 		}
 	}

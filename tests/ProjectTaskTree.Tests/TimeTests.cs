@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using AK.Utility;
 using ProjectTaskTree.Common;
 using ProjectTaskTree.Model;
 using Xunit;
@@ -144,6 +147,17 @@ namespace ProjectTaskTree.Tests
 				Assert.Equal(new object[] { "https://example.org/list", true }, shown);
 				Assert.Equal(TaskState.ToDo, Tasks.Saved(Tasks.Current(main)).SubTasks[0].State);
 				Assert.False(Ui.Field<Button>(main, "btnDoingTask").Enabled);
+
+				// a card whose task could not be saved says so
+				var file = SettingsHelper.GetSettingsFilePath("proj_" + Tasks.Current(main).Id + ".xml");
+				File.Delete(file);
+				Directory.CreateDirectory(file);
+				var errors = new List<string>();
+				Ui.OnDialog<frmTaskCard>(card => Ui.Field<Button>(card, "btnOk").PerformClick());
+				Ui.OnMessageBox(DialogResult.OK, errors);
+				edit.PerformClick();
+				Ui.Pump();
+				Assert.Single(errors);
 			});
 		}
 
@@ -282,6 +296,9 @@ namespace ProjectTaskTree.Tests
 				alert.Show();
 				Ui.Pump();
 				Assert.Equal("1ч30м", alert.GetCurTimeUnits().GetShort());
+				// a frame without a caption, with the form's other styles kept
+				var style = ((CreateParams)typeof(Form).GetProperty("CreateParams", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(alert)).Style;
+				Assert.Equal(0x00040000 | 0x02000000, style & (0x00C00000 | 0x00040000 | 0x02000000));
 			});
 		}
 	}

@@ -203,6 +203,7 @@ namespace ProjectTaskTree.Extensions
                     if (((ucToolStripHolder)control).Level < holderControlLevel) return cntrlCheck; // Cannot move down ("Not a sibling!")
                     else firstMove = false;
                 }
+                if (((ucToolStripHolder)control).Level < holderControlLevel) break;
                 if (((ucToolStripHolder)control).Level == holderControlLevel) 
                 {   
                     downControlExists = !rnContTodo.IsLastControl((ucToolStripHolder)control);

@@ -56,7 +56,7 @@ namespace ProjectTaskTree
             get
             {
                 var ret = base.CreateParams;
-                ret.Style &= 0x00C00000; //WS_CAPTION
+                ret.Style &= ~0x00C00000; //WS_CAPTION
                 ret.Style |= 0x00040000; // WS_THICKFRAME
 
                 return ret;

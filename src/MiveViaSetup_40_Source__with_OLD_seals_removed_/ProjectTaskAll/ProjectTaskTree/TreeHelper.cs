@@ -20,7 +20,6 @@ namespace ProjectTaskTree
                 if (checkingNotAtAll && !subsContitionNotAtAll(child))
                 {
                     checkingNotAtAll = false;
-                    continue;
                 }
                 processing.Add(child);
             }
