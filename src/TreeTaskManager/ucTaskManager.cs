@@ -267,7 +267,7 @@ namespace ProjectTaskTree
 
     public void UnDoing()
     {
-      foreach (ucToolStripHolder holder in _curContainer.GetControlsFromIndexDown(0).Cast<ucToolStripHolder>())
+      foreach (ucToolStripHolder holder in rnContTodo.GetControlsFromIndexDown(0).Cast<ucToolStripHolder>())
       {
         if (holder.InDoing)
         {
@@ -466,7 +466,7 @@ namespace ProjectTaskTree
 
     public Boolean TryAddNewTask()
     {
-      if (!IsContextHasAddControl(_curTaskContext))
+      if (!IsContextHasAddControl(_curTaskContext) || _curContainer.Count == 0)
         return false;
 
       ((ucToolStripHolder)_curContainer.LastControl).ClickAdd();
@@ -556,6 +556,7 @@ namespace ProjectTaskTree
           curTaskLevel = holder.Level;
           task = (ProjectTask)holder.Tag;
           subTask = ProjectTaskHelper.GetCopiedTask(holder);
+          subTask.State = GetTaskStateByTaskContext(_curTaskContext);
 
           if (prevTask != null)
           {
@@ -904,12 +905,20 @@ namespace ProjectTaskTree
             {
               holderControl.TaskState = stateAfterSave;
               holderControl.SetTaskStateImage(stateAfterSave, ucToolStripHolder.ChangeStateAction.DoneState);
+              Int32 ancestorLevel = holderControl.Level;
               foreach (Control parent in _curContainer.GetParentControls(holderControl, 1))
               {
+                if (((ucToolStripHolder)parent).Level >= ancestorLevel)
+                  continue;
+                ancestorLevel = ((ucToolStripHolder)parent).Level;
                 if (((ucToolStripHolder)parent).TaskState == stateAfterSave)
                   break;
                 else if (((ucToolStripHolder)parent).TaskState != TaskState.DonePartially)
+                {
                   ((ucToolStripHolder)parent).SetTaskStateParams(stateAfterSave, ucToolStripHolder.ChangeStateAction.DoneState);
+                  ((ProjectTask)parent.Tag).State = stateAfterSave;
+                  OnNeedSave(new CancelEventArgs() { Cancel = false });
+                }
               }
             }
             break;
@@ -970,6 +979,7 @@ namespace ProjectTaskTree
       // если в контексте не осталось ни одной задачи
       if (_curContainer.Count == 0 || ((ucToolStripHolder)_curContainer[0]).Tag == null)
       {
+        _focusedHolder = null;
         OnAfterTaskHolderGotFocus(new AfterTaskHolderGotFocusEventArgs(null, null));
         return;
       }
@@ -1106,6 +1116,8 @@ namespace ProjectTaskTree
       {
         SetFocusSmart(rh.NextSibling);
       }
+      else
+        _focusedHolder = null;
 
       if (rh.ParTask == null)
         return;
@@ -1291,7 +1303,7 @@ namespace ProjectTaskTree
       Int32 index = _curContainer.GetControlIndex(holderControl);
 
       ucToolStripHolder helParent = _curContainer.GetToolStripHolderParent(level, index);
-      if (helParent != null)
+      if (helParent != null && IsContextHasAddControl(_curTaskContext))
       {
         helParent.ClickAdd();
       }
@@ -1459,6 +1471,7 @@ namespace ProjectTaskTree
         Clear(context);
 
       _project = null;
+      _focusedHolder = null;
     }
 
     public void Clear()

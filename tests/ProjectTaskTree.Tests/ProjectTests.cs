@@ -237,6 +237,21 @@ namespace ProjectTaskTree.Tests
 				Assert.Equal(new[] { "Бета" }, ProjectNames(main));
 				Assert.False(File.Exists(TaskFile(alpha)));
 				Assert.Equal(new[] { "Бета" }, new XMLProjectsService("Projects.xml").GetAll().Item1.Select(p => p.Name));
+
+				// with the last project gone Ctrl+N and the duplicate button find no task
+				SelectProject(main, "Бета");
+				Tasks.Focus(main, Tasks.AddTask(main, "Ещё"));
+				Ui.Field<SelGridProjectView>(main, "selGrid").DataGrid.Focus();
+				Ui.OnMessageBox(DialogResult.Yes);
+				Ui.Call(main, "ProcessCmdKey", new Message(), Keys.Delete);
+				Ui.Pump();
+				Assert.Empty(ProjectNames(main));
+				Assert.False(Tasks.Key(main, Keys.Control | Keys.N));
+				texts.Clear();
+				Ui.OnMessageBox(DialogResult.OK, texts);
+				Ui.Field<Button>(main, "btnCopyTask").PerformClick();
+				Ui.Pump(50);
+				Assert.Equal(new[] { "Перейдите на задачу для дублирования!" }, texts);
 			});
 		}
 

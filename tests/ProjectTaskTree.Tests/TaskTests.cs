@@ -71,6 +71,9 @@ namespace ProjectTaskTree.Tests
 				Tasks.OpenTab(main, 2);
 				Assert.Equal(Buy, Tasks.Texts(main));
 				Assert.Equal(new[] { "Купить:Done", "  молоко:Done", "  хлеб:Done" }, Tasks.SavedTexts(main, true));
+				// no sibling is added in Сделано
+				Tasks.Key(Tasks.Row(main, "молоко"), Keys.Control | Keys.Shift | Keys.Oemplus);
+				Assert.Equal(Buy, Tasks.Texts(main));
 				Tasks.Click(Tasks.Row(main, "Купить"), "toolStripButtonDone");
 				Assert.Empty(Tasks.Texts(main));
 				Tasks.OpenTab(main, 0);
@@ -88,6 +91,14 @@ namespace ProjectTaskTree.Tests
 				Tasks.Click(Tasks.Row(main, "молоко"), "toolStripButtonDone");
 				Assert.Equal(new[] { "Купить", "  хлеб", "  молоко" }, Tasks.Texts(main));
 				Assert.Equal(new[] { "Купить:ToDo", "  хлеб:ToDo", "  молоко:Done" }, Tasks.SavedTexts(main, true));
+				// undoing one subtask of a done subtask undoes that parent, not the done sibling
+				var bread = Tasks.Row(main, "хлеб");
+				var fresh = Tasks.AddFromMenu(main, bread, "Подзадачу", "свежий");
+				Tasks.AddFromMenu(main, bread, "Подзадачу", "белый");
+				Tasks.Click(bread, "toolStripButtonDone");
+				Tasks.Key(Tasks.Row(main, "белый"), Keys.Control | Keys.Z);
+				Assert.Equal(new[] { Color.Gray, SystemColors.ControlText }, new[] { Tasks.TextColor(fresh), Tasks.TextColor(bread) });
+				Assert.Equal(new[] { "  хлеб:ToDo", "    свежий:Done", "    белый:ToDo" }, Tasks.SavedTexts(main, true).Skip(2));
 			});
 		}
 
@@ -139,6 +150,11 @@ namespace ProjectTaskTree.Tests
 				ProjectTests.SelectProject(main, "Дом");
 				Tasks.AddTask(main, "Одна");
 				Tasks.Click(Tasks.Row(main, "Одна"), "toolStripButtonDone");
+				// nor is the only task that left Текущие
+				Ui.OnMessageBox(DialogResult.OK);
+				Ui.Field<Button>(main, "btnCopyTask").PerformClick();
+				Ui.Pump(50);
+				Assert.Equal(new[] { "Одна:Done" }, Tasks.SavedTexts(main, true));
 				Tasks.OpenTab(main, 2);
 				Tasks.Click(Tasks.Row(main, "Одна"), "toolStripButtonMayBe");
 				Assert.Empty(Tasks.Texts(main));
@@ -290,6 +306,15 @@ namespace ProjectTaskTree.Tests
 				Tasks.Click(Tasks.Row(main, "Позвонить"), "toolStripButtonRemove");
 				Assert.Empty(Tasks.Texts(main));
 				Assert.Empty(Tasks.SavedTexts(main));
+				// the removed only task is no longer the one to duplicate
+				Tasks.OpenTab(main, 0);
+				var one = Tasks.AddTask(main, "Один");
+				Tasks.Focus(main, one);
+				Tasks.Click(one, "toolStripButtonRemove");
+				Ui.OnMessageBox(DialogResult.OK);
+				Ui.Field<Button>(main, "btnCopyTask").PerformClick();
+				Ui.Pump(50);
+				Assert.Empty(Tasks.SavedTexts(main));
 			});
 		}
 
@@ -304,7 +329,7 @@ namespace ProjectTaskTree.Tests
 				Ui.Pump(50);
 				var copied = Buy.Concat(Buy).ToArray();
 				Assert.Equal(copied, Tasks.Texts(main));
-				Assert.Equal(copied, Tasks.SavedTexts(main));
+				Assert.Equal(copied.Select(t => t + ":ToDo"), Tasks.SavedTexts(main, true));
 			});
 		}
 

@@ -268,9 +268,12 @@ namespace ProjectTaskTree.Tests
 					Assert.Equal(1, home.GetCurTimeUnits().Minutes);
 
 					var ended = DateTime.Now;
+					Tasks.OpenTab(main, 1);
 					Ui.Field<Button>(home, "btnContinue").PerformClick();
 					Ui.Field<Button>(work, "btnFinish").PerformClick();
 					Ui.Pump();
+					Tasks.OpenTab(main, 0);
+					Assert.False(Tasks.Row(main, "Отчёт").InDoing);
 					Assert.Empty(alerts());
 					var left = Assert.Single(Timers(main));
 					Assert.Equal("Дом", left.Project.Name);
