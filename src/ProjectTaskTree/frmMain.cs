@@ -347,6 +347,8 @@ namespace ProjectTaskTree
 
 		private void EditProject()
 		{
+			if (selGrid.GetCurrentObject() == null)
+				return;
 			var pb = Edit(selGrid.GetCurrentObject());
 			if (pb.Item1)
 			{
@@ -616,7 +618,9 @@ namespace ProjectTaskTree
 					ReInitProjectGrid();
 					if (selGrid.DataGrid.Rows.Count > 0)
 					{
+						SetTaskInfo(null, null, ucTaskManager.AfterTaskHolderGotFocusEventArgs.InProState.NA);
 						LoadProject(selGrid.GetCurrentObject());
+						ucTManager.SetTabPageStateNames(selGrid.GetCurrentObject().GetCaptionAndStateNames().Select(tpl => tpl.Item2).ToArray());
 					}
 					else
 					{
@@ -744,7 +748,14 @@ namespace ProjectTaskTree
 				MsgBoxHelper.MsgInform("Лог-файла пока не существует.");
 				return;
 			}
-			System.Diagnostics.Process.Start(SimpleLogger.Filename);
+			try
+			{
+				System.Diagnostics.Process.Start(SimpleLogger.Filename);
+			}
+			catch (Exception ex)
+			{
+				MsgBoxHelper.MsgErr(ex);
+			}
 		}
 
 		private void btnCopyTask_Click(object sender, EventArgs e)
@@ -768,7 +779,7 @@ namespace ProjectTaskTree
 				return;
 			}
 			using (var fwTT = new frmTaskCard(task, ucTManager.FocusedHolder.Level, TimeConverter, _timePartProvider,
-				!_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id)))
+				!ucTManager.ToDoTextFilterApplied && !ucTManager.ToDoTimeFilterApplied && !_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id)))
 			{
 				if (fwTT.ShowDialog() == DialogResult.OK)
 				{
@@ -832,6 +843,11 @@ namespace ProjectTaskTree
 		{
 			if (!_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id))
 			{
+				if (ucTManager.FocusedHolder == null)
+				{
+					MsgBoxHelper.MsgInform("Перейдите на задачу!");
+					return;
+				}
 				using (var frmAlertTime = new frmTime(0, TimesType.HourAndMinute, TimeConverter, _timePartProvider, frmTime.Mode.AlertTime))
 				{
 					if (frmAlertTime.ShowDialog() == DialogResult.OK)

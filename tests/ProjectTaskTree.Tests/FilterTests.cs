@@ -78,6 +78,16 @@ namespace ProjectTaskTree.Tests
 				EnterText(filter, "МОЛ");
 				Assert.True(filter.FilterApplied);
 				Assert.Equal(new[] { "Купить", "  молоко" }, Tasks.Texts(main));
+				// the hidden task in progress is not replaced through the task card either
+				Tasks.Focus(main, Tasks.Row(main, "Купить"));
+				var inPro = true;
+				Ui.OnDialog<frmTaskCard>(card =>
+				{
+					inPro = Ui.Field<CheckBox>(card, "chkInPro").Enabled;
+					Ui.Field<Button>(card, "btnCancel").PerformClick();
+				});
+				Ui.Field<Button>(main, "blnEdit").PerformClick();
+				Assert.False(inPro);
 				Check(Ui.Field<CheckBox>(filter, "chkApplied"), false);
 				Assert.Equal(AllToDo, Tasks.Texts(main));
 			});

@@ -208,6 +208,12 @@ namespace ProjectTaskTree.Tests
 				Assert.Equal("В работе", FirstTab(main));
 				Assert.Equal(new[] { "Подзадачу", "Написать", "Позвонить" }, AddMenu(Tasks.Row(main, "Задача")));
 				Assert.Equal("Гамма", new XMLProjectsService("Projects.xml").GetAll().Item1[1].Name);
+
+				// the project opened after a delete shows its own state names
+				Ui.OnMessageBox(DialogResult.Yes);
+				Click(main, "toolStripButtonDelProject");
+				Assert.Equal(new[] { "Альфа" }, ProjectNames(main));
+				Assert.Equal("Текущие", FirstTab(main));
 			});
 		}
 
@@ -252,6 +258,10 @@ namespace ProjectTaskTree.Tests
 				Ui.Field<Button>(main, "btnCopyTask").PerformClick();
 				Ui.Pump(50);
 				Assert.Equal(new[] { "Перейдите на задачу для дублирования!" }, texts);
+				// nor is there a project to edit
+				Ui.OnDialog<frmProjectCard>(card => card.Close());
+				Click(main, "toolStripButtonEditProject");
+				Assert.Empty(Application.OpenForms.OfType<frmProjectCard>());
 			});
 		}
 

@@ -210,6 +210,10 @@ namespace ProjectTaskTree.Tests
 				Assert.Contains("Купить", log);
 				Assert.Contains("  >молоко", log);
 				Assert.Contains("  >хлеб", log);
+				// the log that exists is opened, or its failure told
+				Ui.OnMessageBox(DialogResult.OK);
+				Ui.Field<ToolStripButton>(main, "toolStripButtonLog").PerformClick();
+				Ui.Pump();
 			});
 		}
 

@@ -241,6 +241,20 @@ namespace ProjectTaskTree.Tests
 				{
 					StopTimers(main);
 				}
+
+				// a project just opened has no task to time until one is chosen
+				Tasks.Fill(main, Tasks.Make("Купить", TaskState.ToDo), Tasks.Make("Ремонт", TaskState.DonePartially));
+				var asked = new List<string>();
+				Ui.OnDialog<frmTime>(form =>
+				{
+					Ui.Field<ucTimes>(form, "ucTPeriod").Value2 = 1;
+					Ui.Field<Button>(form, "btnOk").PerformClick();
+				});
+				Ui.OnMessageBox(DialogResult.OK, asked);
+				Ui.Field<Button>(main, "btnDoingTask").PerformClick();
+				Ui.Pump();
+				Assert.Equal(new[] { "Перейдите на задачу!" }, asked);
+				Assert.Empty(Timers(main));
 			});
 		}
 
