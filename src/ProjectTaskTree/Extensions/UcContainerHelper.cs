@@ -50,10 +50,7 @@ namespace ProjectTaskTree.Extensions
 
         public static ucToolStripHolder GetToolStripHolderParentTask(this ucContainer rnContTodo, int controlIndex)
         {
-            ucToolStripHolder tsh = null;
-            tsh = GetToolStripHolderParent(rnContTodo, 1, controlIndex);
-
-            return tsh;
+            return GetToolStripHolderParent(rnContTodo, 1, controlIndex);
         }
 
         public static void UpdateToolStripHolderParentTask(this ucContainer rnContTodo, Control control, System.DateTime dt)
@@ -206,7 +203,7 @@ namespace ProjectTaskTree.Extensions
                 if (((ucToolStripHolder)control).Level < holderControlLevel) break;
                 if (((ucToolStripHolder)control).Level == holderControlLevel) 
                 {   
-                    downControlExists = !rnContTodo.IsLastControl((ucToolStripHolder)control);
+                    downControlExists = !rnContTodo.IsLastControl(control);
                     break;  
                 }
             }

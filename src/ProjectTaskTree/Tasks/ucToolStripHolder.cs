@@ -70,7 +70,7 @@ namespace ProjectTaskTree
 
             SetPanelInfoVisibility(_mode, _level);
             Level = _level;
-            SetPanelActionWith(Level, _taskState);
+            SetPanelActionWidth(Level, _taskState);
             if (_mode.IsTaskOrSubTask())
             {
                 Control c = GetControlByMode(_mode, _loadText);
@@ -98,11 +98,11 @@ namespace ProjectTaskTree
             _loading = false;
         }
         private string _loadText = String.Empty;
-        private int _deltaWidthForVisiibleInfo = 16;
-        private int GetToolStripDropDownTextWith(string text, ToolStripItem toolStripDropDownButtonRenameType)
+        private int _deltaWidthForVisibleInfo = 16;
+        private int GetToolStripDropDownTextWidth(string text, ToolStripItem toolStripItem)
         {
-            var size = new Size(toolStripDropDownButtonRenameType.Width, toolStripDropDownButtonRenameType.Height);
-            return TextRenderer.MeasureText(text, toolStripDropDownButtonRenameType.Font, size).Width;
+            var size = new Size(toolStripItem.Width, toolStripItem.Height);
+            return TextRenderer.MeasureText(text, toolStripItem.Font, size).Width;
         }
 
         public void FillDropDownItemsByMode(Mode mode,
@@ -157,9 +157,9 @@ namespace ProjectTaskTree
             Mode addMode = _mode;
             var tm = (ToolStripItem)sender;
             Mode newMode = (Mode)tm.Tag;
-            var oldMode = EnumHelper.GetEnumDescriptionByValue<Mode>(newMode);
+            var modeDescription = EnumHelper.GetEnumDescriptionByValue<Mode>(newMode);
             string addText = string.Empty;
-            if (tm.Text != oldMode)
+            if (tm.Text != modeDescription)
             {
                 addText = tm.Text;
             }
@@ -239,7 +239,7 @@ namespace ProjectTaskTree
             toolStripDropDownButtonAdd.DropDownItems[0].PerformClick();
         }
 
-        public void SetTime(bool showText, string shortTest, string longText)
+        public void SetTime(bool showText, string shortText, string longText)
         {
 
             if (showText)
@@ -250,7 +250,7 @@ namespace ProjectTaskTree
             {
                 toolStripButtonTime.DisplayStyle = ToolStripItemDisplayStyle.Image;
             }
-            toolStripButtonTime.Text = shortTest;
+            toolStripButtonTime.Text = shortText;
             toolStripButtonTime.ToolTipText = longText;
         }
 
@@ -260,7 +260,7 @@ namespace ProjectTaskTree
             {
                 if (mode == Mode.Add)
                 {
-                    pnLeft.Width = toolStripInfo.Width = toolStripLabelIndent.Width + GetToolStripDropDownTextWith(toolStripDropDownButtonAdd.Text, toolStripDropDownButtonAdd) + 2 * _deltaWidthForVisiibleInfo;
+                    pnLeft.Width = toolStripInfo.Width = toolStripLabelIndent.Width + GetToolStripDropDownTextWidth(toolStripDropDownButtonAdd.Text, toolStripDropDownButtonAdd) + 2 * _deltaWidthForVisibleInfo;
                 }
                 else if (mode.IsTaskOrSubTask())
                 {
@@ -414,7 +414,7 @@ namespace ProjectTaskTree
         /// Установка ширины панели статусов, зависит от того, какие кнопки видимы и от уровня подзадачи
         /// </summary>
         /// <param name="level"></param>
-        private void SetPanelActionWith(int level, TaskState state)
+        private void SetPanelActionWidth(int level, TaskState state)
         {
             if (_taskContext == ucTaskManager.TaskContext.MayBe)
             {
@@ -548,9 +548,9 @@ namespace ProjectTaskTree
             return (ucToolStripTask)pnFill.Controls[0];
         }
 
-        private Control GetControlByMode(Mode rnType, string loadText = "")
+        private Control GetControlByMode(Mode mode, string loadText = "")
         {
-            switch (rnType)
+            switch (mode)
             {
                 case Mode.Task:
                 case Mode.SubTask:
@@ -607,12 +607,12 @@ namespace ProjectTaskTree
 
         public TaskState GetTransition(TaskState initialState, ChangeStateAction action)
         {
-            bool toDoOrDonePratially = initialState == TaskState.ToDo || initialState == TaskState.DonePartially;
+            bool toDoOrDonePartially = initialState == TaskState.ToDo || initialState == TaskState.DonePartially;
             
             switch (action)
             {
                 case ChangeStateAction.DoneState:
-                    if (toDoOrDonePratially)
+                    if (toDoOrDonePartially)
                     {
                         return TaskState.Done;
                     }
@@ -625,7 +625,7 @@ namespace ProjectTaskTree
 
                     if (_taskContext == ucTaskManager.TaskContext.MayBe || _taskContext == ucTaskManager.TaskContext.ToDo)
                     {
-                        if (toDoOrDonePratially)
+                        if (toDoOrDonePartially)
                         {
                             return TaskState.Maybe;
                         }
