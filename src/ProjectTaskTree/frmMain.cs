@@ -244,7 +244,7 @@ namespace ProjectTaskTree
 
 		private string GetFilterTimeText(TimeUnitsBase NotLessTimeUnitsFilter, TimeUnitsBase NotMoreTimeUnitsFilter)
 		{
-			var result = (string)null;
+			string result = null;
 			if (NotLessTimeUnitsFilter.HasUnits)
 				result = "не менее " + NotLessTimeUnitsFilter.ToString();
 			if (NotMoreTimeUnitsFilter.HasUnits)
@@ -349,8 +349,8 @@ namespace ProjectTaskTree
 		{
 			if (selGrid.GetCurrentObject() == null)
 				return;
-			var pb = Edit(selGrid.GetCurrentObject());
-			if (pb.Item1)
+			var editProjResult = Edit(selGrid.GetCurrentObject());
+			if (editProjResult.Item1)
 			{
 				SaveProjectViewSource();
 			}
@@ -472,8 +472,8 @@ namespace ProjectTaskTree
 			if (readProjectResult.Item1 != null)
 			{
 				_curProject = readProjectResult.Item1;
-				var extraties = sortByName ? extraTasks.OrderBy(s => s).ToList() : extraTasks;
-				ucTManager.SetProject(_curProject, extraties, projId);
+				var orderedExtraTasks = sortByName ? extraTasks.OrderBy(s => s).ToList() : extraTasks;
+				ucTManager.SetProject(_curProject, orderedExtraTasks, projId);
 			}
 			else if (readProjectResult.Item2 != null)
 			{
@@ -554,28 +554,28 @@ namespace ProjectTaskTree
 			}
 		}
 
-		public Tuple<bool, ProjectView> Edit(ProjectView ft)
+		public Tuple<bool, ProjectView> Edit(ProjectView projView)
 		{
-			using (var frmProj = new frmProjectCard(ft, IsProjectAlreadyExists))
+			using (var frmProj = new frmProjectCard(projView, IsProjectAlreadyExists))
 			{
 				frmProj.ShowInTaskbar = false;
 				if (frmProj.ShowDialog() == DialogResult.OK)
 				{
 					// Model
-					ft.Name = frmProj.ProjectName;
-					ft.Description = frmProj.ProjectDescr;
-					ft.UpdDate = DateTime.Now;
-					if (ft.ResetSetTaskStateNamesIfNeeds(frmProj))
+					projView.Name = frmProj.ProjectName;
+					projView.Description = frmProj.ProjectDescr;
+					projView.UpdDate = DateTime.Now;
+					if (projView.ResetSetTaskStateNamesIfNeeds(frmProj))
 					{
 						ucTManager.SetTabPageStateNames(frmProj.TaskStateNames);
 					}
-					ft.SortSTByName = frmProj.SortSTByName;
+					projView.SortSTByName = frmProj.SortSTByName;
 					if (frmProj.NeedSaveSimpleTask)
 					{
-						ft.SimpleTasks = frmProj.SimpleTasks;
-						ucTManager.RefillTaskMenu(ft.SortSTByName ? ft.SimpleTasks.OrderBy(s => s).ToList() : ft.SimpleTasks);
+						projView.SimpleTasks = frmProj.SimpleTasks;
+						ucTManager.RefillTaskMenu(projView.SortSTByName ? projView.SimpleTasks.OrderBy(s => s).ToList() : projView.SimpleTasks);
 					}
-					return new Tuple<bool, ProjectView>(true, ft);
+					return new Tuple<bool, ProjectView>(true, projView);
 				}
 				else
 				{
@@ -584,9 +584,9 @@ namespace ProjectTaskTree
 			}
 		}
 
-		private bool IsProjectAlreadyExists(ProjectView ft, int idExisted)
+		private bool IsProjectAlreadyExists(ProjectView projView, int idExisted)
 		{
-			return _projectSource.Where(pv => pv.Id != idExisted).Contains(ft, new GenericCompare<ProjectView>(pv => pv.Name));
+			return _projectSource.Where(pv => pv.Id != idExisted).Contains(projView, new GenericCompare<ProjectView>(pv => pv.Name));
 		}
 
 		private void toolStripButtonDelProject_Click(object sender, EventArgs e)
@@ -778,29 +778,29 @@ namespace ProjectTaskTree
 				MsgBoxHelper.MsgInform("Редактирование выполненной подзадачи невозможно. Отмените выполнение подзадачи.");
 				return;
 			}
-			using (var fwTT = new frmTaskCard(task, ucTManager.FocusedHolder.Level, TimeConverter, _timePartProvider,
+			using (var frmTask = new frmTaskCard(task, ucTManager.FocusedHolder.Level, TimeConverter, _timePartProvider,
 				!ucTManager.ToDoTextFilterApplied && !ucTManager.ToDoTimeFilterApplied && !_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id)))
 			{
-				if (fwTT.ShowDialog() == DialogResult.OK)
+				if (frmTask.ShowDialog() == DialogResult.OK)
 				{
-					if (fwTT.InProChanged)
+					if (frmTask.InProChanged)
 					{
-						chkExtTaskInPro.Checked = fwTT.CurInPro;
-						ChangeInPro(fwTT.CurInPro);
+						chkExtTaskInPro.Checked = frmTask.CurInPro;
+						ChangeInPro(frmTask.CurInPro);
 					}
-					task.Ref = fwTT.CurRef;
-					task.Text = fwTT.CurName;
+					task.Ref = frmTask.CurRef;
+					task.Text = frmTask.CurName;
 					TimeUnitsBase tu = null;
 					if (ucTManager.FocusedHolder.Level == 0)
 					{
-						tu = fwTT.GetCurTimeUnits();
+						tu = frmTask.GetCurTimeUnits();
 						task.TimeType = tu.TimeType;
 						task.Minutes = tu.GetMinutes();
 					}
 					var wrProgResult = _oneProjectService.SaveProject(_curProject);
 					if (!wrProgResult.Item1)
 						MsgBoxHelper.MsgErr(wrProgResult.Item2);
-					ucTManager.FocusedHolder.TaskText = fwTT.CurName;
+					ucTManager.FocusedHolder.TaskText = frmTask.CurName;
 					if (ucTManager.FocusedHolder.Level == 0)
 						ucTManager.FocusedHolder.SetTime(
 							!(tu.TimeType == TimesType.NotSet), tu.GetShort(), tu.ToString());
