@@ -8,7 +8,7 @@ namespace ProjectTaskTree
     {
 
         public static bool TrueWhenChildConditionsNotAtAllOrAtLeastOne<T>(this T t, Func<T, IEnumerable<T>> childSelector,
-     Func<T, bool> subsContitionNotAtAll, Func<T, bool> subsContitionAtLeastOne)
+     Func<T, bool> subsConditionNotAtAll, Func<T, bool> subsConditionAtLeastOne)
         {
             List<T> processing = new List<T>();
             bool checkingNotAtAll = true;
@@ -16,8 +16,8 @@ namespace ProjectTaskTree
             // process all direct children
             foreach (T child in childSelector(t))
             {
-                if (subsContitionAtLeastOne(child)) return true;
-                if (checkingNotAtAll && !subsContitionNotAtAll(child))
+                if (subsConditionAtLeastOne(child)) return true;
+                if (checkingNotAtAll && !subsConditionNotAtAll(child))
                 {
                     checkingNotAtAll = false;
                 }
@@ -30,22 +30,22 @@ namespace ProjectTaskTree
                 foreach (T child in new List<T>(processing))
                 {
                     processing.Remove(child);
-                    if (subsContitionAtLeastOne(child)) return true;
-                    if (checkingNotAtAll && !subsContitionNotAtAll(child)) checkingNotAtAll = false;
+                    if (subsConditionAtLeastOne(child)) return true;
+                    if (checkingNotAtAll && !subsConditionNotAtAll(child)) checkingNotAtAll = false;
                     foreach (T newChild in childSelector(child))
                         processing.Add(newChild);
                 }
             }
             return checkingNotAtAll;
         }
-        public static bool TrueWhenChildConditionsAtLeastOne<T>(this T t, Func<T, IEnumerable<T>> childSelector, Func<T, bool> subsContition)
+        public static bool TrueWhenChildConditionsAtLeastOne<T>(this T t, Func<T, IEnumerable<T>> childSelector, Func<T, bool> subsCondition)
         {
             List<T> processing = new List<T>();
 
             // process all direct children
             foreach (T child in childSelector(t))
             {
-                if (subsContition(child)) return true;
+                if (subsCondition(child)) return true;
                 processing.Add(child);
             }
 
@@ -55,7 +55,7 @@ namespace ProjectTaskTree
                 foreach (T child in new List<T>(processing))
                 {
                     processing.Remove(child);
-                    if (subsContition(child)) return true;
+                    if (subsCondition(child)) return true;
                     foreach (T newChild in childSelector(child))
                         processing.Add(newChild);
                 }
@@ -63,14 +63,14 @@ namespace ProjectTaskTree
             return false;
         }
 
-        public static bool TrueWhenChildConditionsNotAtAll<T>(this T t, Func<T, IEnumerable<T>> childSelector, Func<T, bool> subsContition)
+        public static bool TrueWhenChildConditionsNotAtAll<T>(this T t, Func<T, IEnumerable<T>> childSelector, Func<T, bool> subsCondition)
         {
             List<T> processing = new List<T>();
 
             // process all direct children
             foreach (T child in childSelector(t))
             {
-                if (!subsContition(child)) return false;
+                if (!subsCondition(child)) return false;
                 processing.Add(child);
             }
 
@@ -80,7 +80,7 @@ namespace ProjectTaskTree
                 foreach (T child in new List<T>(processing))
                 {
                     processing.Remove(child);
-                    if (!subsContition(child)) return false;
+                    if (!subsCondition(child)) return false;
                     foreach (T newChild in childSelector(child))
                         processing.Add(newChild);
                 }

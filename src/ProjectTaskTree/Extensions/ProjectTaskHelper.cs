@@ -16,21 +16,19 @@ namespace ProjectTaskTree.Extensions
 
 		public static ProjectTask GetCopiedTask(this ucToolStripHolder childControl)
 		{
-			var t = (ProjectTask)childControl.Tag;
-			var t2 =
+			var task = (ProjectTask)childControl.Tag;
+			return
 				childControl.Level == 0
 				//Если управляющий элемент на уровне [ЗАДАЧА]
 				? new ProjectTask()
 				{
 					DC = System.DateTime.Now.ToString(),
 					Text = childControl.TaskText,
-					TimeType = t.TimeType,
-					Minutes = t.Minutes
+					TimeType = task.TimeType,
+					Minutes = task.Minutes
 				}
 				//Если элемент на уровне [ПОДЗАДАЧА], [ИЗМЕНЕНИЕ], [ДЕЙСТВИЕ]
 				: new ProjectTask() { Text = childControl.TaskText };
-
-			return t2;
 		}
 	}
 }

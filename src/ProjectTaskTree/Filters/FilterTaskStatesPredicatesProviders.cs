@@ -10,20 +10,20 @@ namespace ProjectTaskTree.Filters
 {
     class SimpleTextFilterTaskStatesPredicateProvider : IFilterTaskStatesPredicateProvider
     {
-        protected string _nametFilterText;
-        protected bool _nametFilterApplied;
+        protected string _nameFilterText;
+        protected bool _nameFilterApplied;
 
-        public SimpleTextFilterTaskStatesPredicateProvider(bool nametFilterApplied, string nametFilterText)
+        public SimpleTextFilterTaskStatesPredicateProvider(bool nameFilterApplied, string nameFilterText)
         {
-            _nametFilterText = nametFilterText;
-            _nametFilterApplied = nametFilterApplied;
+            _nameFilterText = nameFilterText;
+            _nameFilterApplied = nameFilterApplied;
         }
 
         public virtual IEnumerable<Expression<System.Func<ProjectTask, bool>>> GetFilterPredicates()
         {
             var filterPredicates = new List<Expression<Func<ProjectTask, bool>>>();
 
-            if (_nametFilterApplied && !string.IsNullOrEmpty(_nametFilterText))
+            if (_nameFilterApplied && !string.IsNullOrEmpty(_nameFilterText))
             {
                 var textFilterPredicate = GetTextFilterPredicate();
                 filterPredicates.Add(textFilterPredicate);
@@ -44,7 +44,7 @@ namespace ProjectTaskTree.Filters
                     {
                         Expression.Field(
                             Expression.Constant(this, typeof(SimpleTextFilterTaskStatesPredicateProvider)),
-                            typeof(SimpleTextFilterTaskStatesPredicateProvider).GetField("_nametFilterText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)),
+                            typeof(SimpleTextFilterTaskStatesPredicateProvider).GetField("_nameFilterText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)),
                         Expression.Constant(StringComparison.OrdinalIgnoreCase, typeof(StringComparison))
                     }),
                 Expression.Constant(-1, typeof(int))
@@ -73,7 +73,7 @@ namespace ProjectTaskTree.Filters
                         .MakeGenericMethod(typeof(ProjectTask)),
                         pe1,
                         (Expression<Func<ProjectTask, IEnumerable<ProjectTask>>>)(p => p.SubTasks),
-                        (Expression<Func<ProjectTask, bool>>)(st => st.Text.IndexOf(_nametFilterText, StringComparison.OrdinalIgnoreCase) > -1)
+                        (Expression<Func<ProjectTask, bool>>)(st => st.Text.IndexOf(_nameFilterText, StringComparison.OrdinalIgnoreCase) > -1)
                     )
                 );
 
@@ -88,8 +88,8 @@ namespace ProjectTaskTree.Filters
         private ucTaskManager.ToDoFilter _toDoFilter;
         private TimeFilterDTO _timeFilterDTO;
 
-        public ToDoFilterTaskStatesPredicateProvider(ucTaskManager.ToDoFilter toDoFilter, bool nametFilterApplied, string nametFilterText, TimeFilterDTO timeFilterDTO)
-            : base(nametFilterApplied, nametFilterText)
+        public ToDoFilterTaskStatesPredicateProvider(ucTaskManager.ToDoFilter toDoFilter, bool nameFilterApplied, string nameFilterText, TimeFilterDTO timeFilterDTO)
+            : base(nameFilterApplied, nameFilterText)
         {
             _toDoFilter = toDoFilter;
             _timeFilterDTO = timeFilterDTO;
