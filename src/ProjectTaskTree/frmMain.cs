@@ -280,7 +280,7 @@ namespace ProjectTaskTree
 			{
 				pnDonePartially.Visible = true;
 				chkExtTaskInPro.Checked = inProState == ucTaskManager.AfterTaskHolderGotFocusEventArgs.InProState.True;
-				chkExtTaskInPro.SetExtTaskInProAppearenceProps();
+				chkExtTaskInPro.SetExtTaskInProAppearanceProps();
 				SetChkExtTaskInProEnabledState();
 				btnDoingTask.Enabled = inProState == ucTaskManager.AfterTaskHolderGotFocusEventArgs.InProState.True;
 			}
@@ -703,7 +703,7 @@ namespace ProjectTaskTree
 			{
 				btnDoingTask.Enabled = false;
 			}
-			chkExtTaskInPro.SetExtTaskInProAppearenceProps();
+			chkExtTaskInPro.SetExtTaskInProAppearanceProps();
 		}
 
 		private void toolStripSplitButton2_ButtonClick(object sender, EventArgs e)

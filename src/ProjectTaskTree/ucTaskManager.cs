@@ -226,7 +226,7 @@ namespace ProjectTaskTree
     {
       _project = project;
 
-      if (tag == 0 && !tabCtrlTasks.SetSelectedTab(1))
+      if (tag == 0 && !tabCtrlTasks.SetSelectedTab((int)TaskContext.ToDo))
         return; // we're done
 
       if (extraTasks != null)
@@ -380,12 +380,12 @@ namespace ProjectTaskTree
       {
         if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
         {
-          var t2Da = frm.GetCurTimeUnits();
-          projTask.TimeType = t2Da.TimeType;
-          projTask.Minutes = t2Da.GetMinutes();
+          var tu = frm.GetCurTimeUnits();
+          projTask.TimeType = tu.TimeType;
+          projTask.Minutes = tu.GetMinutes();
           OnNeedSave(new CancelEventArgs() { Cancel = false });
 
-          ((ucToolStripHolder)s).SetTime( t2Da.TimeType != TimesType.NotSet, t2Da.GetShort(), t2Da.ToString());
+          ((ucToolStripHolder)s).SetTime( tu.TimeType != TimesType.NotSet, tu.GetShort(), tu.ToString());
         }
       }
     }
@@ -413,7 +413,7 @@ namespace ProjectTaskTree
 
 
 
-    private void SetExtTaskInProCheckAppearenceProps()
+    private void SetExtTaskInProCheckAppearanceProps()
     {
       chkExtTaskInPro.ForeColor = chkExtTaskInPro.Checked ? Color.Red : System.Drawing.SystemColors.ControlText;
     }
@@ -486,7 +486,7 @@ namespace ProjectTaskTree
     {
       ucToolStripHolder subTaskHolder = CreateHolder(mode, existingHolder.Level, ((ProjectTask)existingHolder.Tag).Text, state, context);
       container.AddHolder(subTaskHolder, false, indx);
-      subTaskHolder.Tag = (ProjectTask)existingHolder.Tag;
+      subTaskHolder.Tag = existingHolder.Tag;
 
       return subTaskHolder;                                       
     }
@@ -1258,7 +1258,7 @@ namespace ProjectTaskTree
         Int32 curIndex = _curContainer.GetControlIndex((Control)s);
 
         var subTaskHolder = AddSubTaskControl(_curContainer, e2.AddMode, e2.Level + 1, curIndex + 1, e2.TaskText);
-        subTaskHolder.Tag = AddSubTaskToParentContolTask((Control)s, e2.TaskText);
+        subTaskHolder.Tag = AddSubTaskToParentControlTask((Control)s, e2.TaskText);
         subTaskHolder.IsNew = true;
 
         ProjectTask projTask2 = (ProjectTask)subTaskHolder.Tag;
@@ -1281,7 +1281,7 @@ namespace ProjectTaskTree
           ++subIndex;
         }
         var subTaskHolder = AddSubTaskControl(_curContainer, e2.AddMode, e2.Level + 1, subIndex, e2.TaskText);
-        subTaskHolder.Tag = AddSubTaskToParentContolTask((Control)s, e2.TaskText);
+        subTaskHolder.Tag = AddSubTaskToParentControlTask((Control)s, e2.TaskText);
         subTaskHolder.IsNew = true;
         ProjectTask projTask2 = (ProjectTask)subTaskHolder.Tag;
         if (projTask2 != null)
@@ -1311,7 +1311,7 @@ namespace ProjectTaskTree
 
 
 
-    private ProjectTask AddSubTaskToParentContolTask(Control parentControl, string newTaskText = "")
+    private ProjectTask AddSubTaskToParentControlTask(Control parentControl, string newTaskText = "")
     {
       ProjectTask newSubTask = new ProjectTask();
       newSubTask.State = GetTaskStateByTaskContext(_curTaskContext);
@@ -1422,7 +1422,7 @@ namespace ProjectTaskTree
     public bool ToDoTimeFilterApplied { get; set; }
 
 
-    #region Propertyies
+    #region Properties
     public bool ToDoTextFilterApplied { get { return ucTxtChekFilterToDo.FilterApplied; } }
     private string ToDoTextFilterText { get { return ucTxtChekFilterToDo.FilterText; } }
 
@@ -1438,7 +1438,7 @@ namespace ProjectTaskTree
 
     public IEnumerable<String> ExtraTasks { get { return _extraTasks; } set { _extraTasks = value; } }
     public ucToolStripHolder FocusedHolder { get { return _focusedHolder; } }
-    #endregion Propertyies
+    #endregion Properties
 
     public void RefreshTimes()
     {
@@ -1576,7 +1576,7 @@ namespace ProjectTaskTree
 
     private void chkExtTaskInPro_CheckedChanged(object sender, EventArgs e)
     {
-      SetExtTaskInProCheckAppearenceProps();
+      SetExtTaskInProCheckAppearanceProps();
     }
 
     private void tabCtrlTasks_SelectedIndexChanged(object sender, EventArgs e)

@@ -12,7 +12,7 @@ namespace ProjectTaskTree
 	{
 		private bool _byUser;
 
-		public void SetExtTaskInProAppearenceProps()
+		public void SetExtTaskInProAppearanceProps()
 		{
 			ForeColor = Checked ? Color.Red : SystemColors.ControlText;
 		}
