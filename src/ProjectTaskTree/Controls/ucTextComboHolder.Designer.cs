@@ -34,7 +34,7 @@ namespace ProjectTaskTree
             this.cmbSavedTexts.Size = new System.Drawing.Size(401, 21);
             this.cmbSavedTexts.TabIndex = 0;
             this.cmbSavedTexts.Visible = false;
-            this.cmbSavedTexts.SelectedIndexChanged += new System.EventHandler(this.cmbSavedPaths_SelectedIndexChanged);
+            this.cmbSavedTexts.SelectedIndexChanged += new System.EventHandler(this.cmbSavedTexts_SelectedIndexChanged);
             // 
             // txtPath
             // 
@@ -71,7 +71,7 @@ namespace ProjectTaskTree
             this.Controls.Add(this.cmbSavedTexts);
             this.Name = "ucTextComboHolder";
             this.Size = new System.Drawing.Size(404, 21);
-            this.Load += new System.EventHandler(this.ucFilter_Load);
+            this.Load += new System.EventHandler(this.ucTextComboHolder_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pbOpenList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

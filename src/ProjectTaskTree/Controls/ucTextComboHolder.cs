@@ -38,7 +38,7 @@ namespace ProjectTaskTree
 
         #region Fields
 
-        private bool _testFocused;
+        private bool _textFocused;
         private CheckChangeType _checkChange = CheckChangeType.OnEnter;
 
         private string _prevPath;
@@ -65,15 +65,15 @@ namespace ProjectTaskTree
             InitializeComponent();
         }
 
-        private void ucFilter_Load(object sender, EventArgs e)
+        private void ucTextComboHolder_Load(object sender, EventArgs e)
         {
             if (!_readOnly)
             {
                 StoredPaths = new List<string>();
                 InitStoredPaths();
             }
-            this.txtPath.LostFocus += (wer, e2) => { _testFocused = false; };
-            this.cmbSavedTexts.LostFocus += (wer, e2) => { };
+            this.txtPath.LostFocus += (s, e2) => { _textFocused = false; };
+            this.cmbSavedTexts.LostFocus += (s, e2) => { };
             _prevPath = this.Path;
         }
 
@@ -265,14 +265,14 @@ namespace ProjectTaskTree
 
         private void txtPath_MouseClick(object sender, MouseEventArgs e)
         {
-            if (!_testFocused && !_readOnly)
+            if (!_textFocused && !_readOnly)
             {
                 txtPath.SelectAll();
-                _testFocused = true;
+                _textFocused = true;
             }
         }
 
-        private void cmbSavedPaths_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbSavedTexts_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_inUpdateLayout == true)
                 return;

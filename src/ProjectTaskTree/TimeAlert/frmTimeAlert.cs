@@ -35,8 +35,8 @@ namespace ProjectTaskTree
             InitializeComponent();
         }
 
-        public frmTimeAlert( TimeUnitsBase hoursMins, TimesConverter timeConv, ITimePartProvider timePartProvider, ProjectView project )
-            : this(hoursMins.GetMinutes().GetInt32(), hoursMins.TimeType, timeConv, timePartProvider, project )
+        public frmTimeAlert( TimeUnitsBase timeUnits, TimesConverter timeConv, ITimePartProvider timePartProvider, ProjectView project )
+            : this(timeUnits.GetMinutes().GetInt32(), timeUnits.TimeType, timeConv, timePartProvider, project )
         {
         }
 
@@ -118,9 +118,9 @@ namespace ProjectTaskTree
         {
             if ( ContinueOrFinish != null )
             {
-                foreach ( EventHandler<ContinueOrFinishEventArgs> imi in ContinueOrFinish.GetInvocationList() )
+                foreach ( EventHandler<ContinueOrFinishEventArgs> handler in ContinueOrFinish.GetInvocationList() )
                 {
-                    ContinueOrFinish -= imi;
+                    ContinueOrFinish -= handler;
                 }
 
                 ContinueOrFinish = null;

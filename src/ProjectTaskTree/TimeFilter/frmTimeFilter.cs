@@ -18,7 +18,7 @@ namespace ProjectTaskTree
         private TimeUnitsBase _notMoreTimeUnitsFilter;
 
         private Boolean _stateNotMoreChanged;
-        private Boolean _stateNotLesssChanged;
+        private Boolean _stateNotLessChanged;
 
         public frmTimeFilter()
         {
@@ -61,7 +61,7 @@ namespace ProjectTaskTree
             
             ucTimeNotLess.SaveStateChanged += ( s, e3 ) => 
             { 
-                _stateNotLesssChanged = e3.StateChanged; 
+                _stateNotLessChanged = e3.StateChanged; 
                 SetBtnSaveEnabledState();
             };
         }
@@ -78,7 +78,7 @@ namespace ProjectTaskTree
 
         private void SetBtnSaveEnabledState()
         {
-            btnOk.Enabled = _stateNotMoreChanged || _stateNotLesssChanged;
+            btnOk.Enabled = _stateNotMoreChanged || _stateNotLessChanged;
         }
 
         private void frmTimeFilter_FormClosing( object sender, FormClosingEventArgs e )
