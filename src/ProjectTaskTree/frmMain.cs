@@ -778,8 +778,9 @@ namespace ProjectTaskTree
 				MsgBoxHelper.MsgInform("Редактирование выполненной подзадачи невозможно. Отмените выполнение подзадачи.");
 				return;
 			}
+			SetChkExtTaskInProEnabledState();
 			using (var frmTask = new frmTaskCard(task, ucTManager.FocusedHolder.Level, TimeConverter, _timePartProvider,
-				!ucTManager.ToDoTextFilterApplied && !ucTManager.ToDoTimeFilterApplied && !_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id)))
+				chkExtTaskInPro.Enabled))
 			{
 				if (frmTask.ShowDialog() == DialogResult.OK)
 				{
