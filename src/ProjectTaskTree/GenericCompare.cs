@@ -18,7 +18,7 @@ namespace ProjectTaskTree
             object first = _expr(x);
             object second = _expr(y);
 
-            if ( first != null && first.Equals( second ) )
+            if ( object.Equals( first, second ) )
             {
                 return true;
             }

@@ -319,8 +319,9 @@ namespace ProjectTaskTree
 						var stateNames = selGrid.GetCurrentObject().GetCaptionAndStateNames().Select(tpl => tpl.Item2).ToArray();
 						ucTManager.SetTabPageStateNames(stateNames);
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
+						MsgBoxHelper.MsgErr(ex);
 					}
 				}
 				finally
@@ -639,8 +640,8 @@ namespace ProjectTaskTree
 
 		private void toolStripButtonAbout_Click(object sender, EventArgs e)
 		{
-			var abt = new About();
-			abt.ShowDialog();
+			using (var abt = new About())
+				abt.ShowDialog();
 		}
 
 		private Tuple<string, ListSortDirection> GetSortedColNameAndOrder()
@@ -727,12 +728,14 @@ namespace ProjectTaskTree
 
 		private void toolStripButtonSetting_Click(object sender, EventArgs e)
 		{
-			var frmSettings = new frmSettings(_timePartProvider);
-			if (frmSettings.ShowDialog() == DialogResult.OK)
+			using (var frmSettings = new frmSettings(_timePartProvider))
 			{
-				Settings.Default.Save();
-				// Переинициализует время в видимых задачах
-				ucTManager.RefreshTimes();
+				if (frmSettings.ShowDialog() == DialogResult.OK)
+				{
+					Settings.Default.Save();
+					// Переинициализует время в видимых задачах
+					ucTManager.RefreshTimes();
+				}
 			}
 		}
 
@@ -927,18 +930,18 @@ namespace ProjectTaskTree
 			{
 				try
 				{
-					GetCurrentDoingTask().Dispose();
+					timerTask.Dispose();
 				}
 				catch (Exception)
 				{
 				}
-				AfterTaskFinished(selGrid.GetCurrentObject().Id);
+				AfterTaskFinished(pv.Id);
 			}, CancellationToken.None, TaskContinuationOptions.OnlyOnCanceled, _uiScheduler);
 		}
 
 		private void AfterTaskFinished(int projectId)
 		{
-			if (_timerTasks.Any(tt => tt.Project.Id == selGrid.GetCurrentObject().Id))
+			if (projectId == selGrid.GetCurrentObject().Id)
 			{
 				ucTManager.UnDoing();
 			}

@@ -153,6 +153,11 @@ namespace ProjectTaskTree.Tests
 				Assert.Equal("Все", choices.Path);
 				choices.SetSelectedValue(5);
 				Assert.Equal("", choices.Path);
+				// with nothing chosen, Up stays put and Enter keeps the choices
+				var message = new Message();
+				Assert.Equal(false, Ui.Call(choices, "ProcessCmdKey", message, Keys.Up));
+				Ui.Call(Ui.Field<TextBox>(choices, "txtPath"), "OnKeyDown", new KeyEventArgs(Keys.Enter));
+				Assert.Equal(3, Ui.Field<ComboBox>(choices, "cmbSavedTexts").Items.Count);
 
 				// a saved text picked from the list goes into the field and is reported
 				var reported = new List<string>();

@@ -62,13 +62,16 @@ namespace ProjectTaskTree.Tests
 				Assert.Equal("ProjectTaskTree", main.Text);
 
 				string shown = null;
+				About shownForm = null;
 				Ui.OnDialog<About>(about =>
 				{
+					shownForm = about;
 					shown = Ui.Field<Label>(about, "lblProduct").Text + " " + Ui.Field<Label>(about, "lblVersion").Text;
 					Ui.Field<Button>(about, "btnOk").PerformClick();
 				});
 				Ui.Field<ToolStripButton>(main, "toolStripButtonAbout").PerformClick();
 				Assert.Equal("ProjectTaskTree Версия 1.0.0.0", shown);
+				Assert.True(shownForm.IsDisposed);
 			});
 		}
 	}

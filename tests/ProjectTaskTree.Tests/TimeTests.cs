@@ -195,10 +195,12 @@ namespace ProjectTaskTree.Tests
 				var main = Ui.StartMain();
 				ProjectTests.AddProject(main, "Дом");
 				Tasks.Fill(main, Tasks.Timed(Tasks.Make("Отчёт", TaskState.ToDo), TimesType.DayAndHour, 600));
+				var dialogs = new List<frmSettings>();
 				foreach (var hours in new[] { 6, 8 })
 				{
 					Ui.OnDialog<frmSettings>(form =>
 					{
+						dialogs.Add(form);
 						Ui.Field<NumericUpDown>(form, "nudHoursInDay").Value = hours;
 						Ui.Field<Button>(form, "btnOk").PerformClick();
 					});
@@ -208,6 +210,18 @@ namespace ProjectTaskTree.Tests
 					Assert.Equal(hours == 8 ? "1д2ч" : "1д4ч", TimeButton(main, "Отчёт").Text);
 				}
 				Assert.Equal("1 день 2 часа", TimeButton(main, "Отчёт").ToolTipText);
+				Assert.All(dialogs, form => Assert.True(form.IsDisposed));
+
+				// a time field handed other day parts offers the hours of the last ones
+				var times = new ucTimes();
+				var host = new Form();
+				host.Controls.Add(times);
+				host.Show();
+				Ui.Pump(50);
+				foreach (var hours in new[] { 8, 6 })
+					times.TimePartProvider = new Parts() { HoursInDay = hours, DaysInWeek = 5 };
+				Tasks.SetTime(times, TimesType.HourAndMinute, 0, 0);
+				Assert.Equal(7, Ui.Field<ComboBox>(Ui.Field<ucTwoCombo>(times, "ucTwCmbTimes"), "cmb1").Items.Count);
 			});
 		}
 
@@ -270,7 +284,7 @@ namespace ProjectTaskTree.Tests
 				Tasks.Fill(main, Tasks.Make("Ремонт", TaskState.DonePartially));
 				try
 				{
-					// a timer in each project: one alert is continued, the other finished
+					// a timer in each project: the alert of the project not shown is finished, the other continued
 					StartTimer(main, "Ремонт", 1);
 					ProjectTests.SelectProject(main, "Работа");
 					StartTimer(main, "Отчёт", 1);
@@ -283,18 +297,22 @@ namespace ProjectTaskTree.Tests
 
 					var ended = DateTime.Now;
 					Tasks.OpenTab(main, 1);
-					Ui.Field<Button>(home, "btnContinue").PerformClick();
-					Ui.Field<Button>(work, "btnFinish").PerformClick();
+					Ui.Field<Button>(home, "btnFinish").PerformClick();
+					Ui.Field<Button>(work, "btnContinue").PerformClick();
 					Ui.Pump();
 					Tasks.OpenTab(main, 0);
-					Assert.False(Tasks.Row(main, "Отчёт").InDoing);
+					Assert.True(Tasks.Row(main, "Отчёт").InDoing);
 					Assert.Empty(alerts());
 					var left = Assert.Single(Timers(main));
-					Assert.Equal("Дом", left.Project.Name);
+					Assert.Equal("Работа", left.Project.Name);
 					Assert.True(left.StartDate >= ended && left.FormAlert == null);
-					Assert.Equal("Установить время и запустить таймер", DoingTip(main));
-					ProjectTests.SelectProject(main, "Дом");
 					Assert.Matches(@"Осталось 00:0[01]:\d\d\.$", DoingTip(main));
+
+					// stopped, and another project chosen before the stop is handled: the stopped timer goes
+					Ui.Field<Button>(main, "btnDoingTask").PerformClick();
+					ProjectTests.SelectProject(main, "Дом");
+					Ui.Pump();
+					Assert.Empty(Timers(main));
 				}
 				finally
 				{

@@ -25,6 +25,7 @@ namespace ProjectTaskTree.Common
 
         private TimesType _initTimesType;
         private ITimePartProvider _timePartProvider = null;
+        private bool _timesTypeHandled;
         private bool _timesTypeVisible = true;
 
         [Browsable(false)]
@@ -69,7 +70,7 @@ namespace ProjectTaskTree.Common
                     return;
                 }
 
-                if (_timePartProvider == null)
+                if (!_timesTypeHandled)
                 {
                     if (this.ucCmbHolderTimes == null)
                         return;
@@ -85,23 +86,23 @@ namespace ProjectTaskTree.Common
                                     ucTwCmbTimes.Visible = true;
                                     ucTwCmbTimes.SetCombo2Source(Enumerable.Range(0, 60).Select(i =>
                                         new Tuple<int, string>(i, i.ToString())).ToList());
-                                    ucTwCmbTimes.SetCombo1Source(Enumerable.Range(0, value.HoursInDay + 1).Select(i =>
+                                    ucTwCmbTimes.SetCombo1Source(Enumerable.Range(0, _timePartProvider.HoursInDay + 1).Select(i =>
                                         new Tuple<int, string>(i, i.ToString())).ToList());
                                     ucTwCmbTimes.Lbl1Text = "ч";
                                     ucTwCmbTimes.Lbl2Text = "м";
                                     break;
                                 case TimesType.DayAndHour:
                                     ucTwCmbTimes.Visible = true;
-                                    ucTwCmbTimes.SetCombo2Source(Enumerable.Range(0, value.HoursInDay).Select(i =>
+                                    ucTwCmbTimes.SetCombo2Source(Enumerable.Range(0, _timePartProvider.HoursInDay).Select(i =>
                                         new Tuple<int, string>(i, i.ToString())).ToList());
-                                    ucTwCmbTimes.SetCombo1Source(Enumerable.Range(0, value.DaysInWeek + 1).Select(i =>
+                                    ucTwCmbTimes.SetCombo1Source(Enumerable.Range(0, _timePartProvider.DaysInWeek + 1).Select(i =>
                                         new Tuple<int, string>(i, i.ToString())).ToList());
                                     ucTwCmbTimes.Lbl1Text = "д";
                                     ucTwCmbTimes.Lbl2Text = "ч";
                                     break;
                                 case TimesType.WeekAndDay:
                                     ucTwCmbTimes.Visible = true;
-                                    ucTwCmbTimes.SetCombo2Source(Enumerable.Range(0, value.DaysInWeek).Select(i =>
+                                    ucTwCmbTimes.SetCombo2Source(Enumerable.Range(0, _timePartProvider.DaysInWeek).Select(i =>
                                         new Tuple<int, string>(i, i.ToString())).ToList());
                                     ucTwCmbTimes.SetCombo1Source(Enumerable.Range(0, 53).Select(i =>
                                         new Tuple<int, string>(i, i.ToString())).ToList());
@@ -125,8 +126,9 @@ namespace ProjectTaskTree.Common
 
 
                         };
-                    _timePartProvider = value;
+                    _timesTypeHandled = true;
                 }
+                _timePartProvider = value;
             }
         }
 

@@ -132,6 +132,8 @@ namespace ProjectTaskTree
 
         public void HoldText()
         {
+            if (_readOnly)
+                return;
             if (!StoredPaths.Contains(this.Path))
                 StoredPaths.Add(this.Path);
             InitStoredPaths();
@@ -391,7 +393,7 @@ namespace ProjectTaskTree
                 if (_readOnly == false)
                     return false;
 
-                if (cmbSavedTexts.SelectedIndex == 0)
+                if (cmbSavedTexts.SelectedIndex <= 0)
                     return false;
 
                 cmbSavedTexts.SelectedIndex -= 1;

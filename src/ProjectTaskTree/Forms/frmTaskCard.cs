@@ -55,8 +55,9 @@ namespace ProjectTaskTree
 			{
 				ucTPeriod.SetTime(_timePartProvider, _timeConv, _task.GetMinutes(), _task.TimeType);
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MsgBoxHelper.MsgErr(ex);
 			}
 		}
 

@@ -46,8 +46,9 @@ namespace ProjectTaskTree
 				if (_mode == Mode.AlertTime)
 					ucTPeriod.TimesTypeVisible = false;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MsgBoxHelper.MsgErr(ex);
 			}
 		}
 

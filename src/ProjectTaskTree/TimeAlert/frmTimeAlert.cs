@@ -70,8 +70,9 @@ namespace ProjectTaskTree
                 ucTPeriod.SetTime( _timePartProvider, _timeConv, _minutes, _timesType );
                 ucTPeriod.TimesTypeVisible = false;
             }
-            catch ( Exception )
+            catch ( Exception ex )
             {
+                MsgBoxHelper.MsgErr( ex );
             }
         }
 
